@@ -5,7 +5,6 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
     using Agilent.B1500.Test.Creation.ApplicationTest;
     using Agilent.B1500.GuiModels;
     using Agilent.B1500.Scripting.Operation;
-    using Agilent.B1500.GuiModels.Applications.FileOp;
 
     /// <summary>
     /// Top-level setup screen: raises operator requests as events and exposes the category and test

@@ -1,0 +1,258 @@
+// Stand-in for the framework type Agilent.B1500.GuiModels.ProgressIndicatorForm: see README.md, "Stand-ins".
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Agilent.B1500.GuiModels
+{
+	/// <summary>
+	/// The modal progress window: a message, a progress bar and an Abort button. The worker thread
+	/// reports through the <see cref="IProgressIndicator"/> members, which keep the values and
+	/// hand them to the window's thread; <see cref="End"/> closes the window (with OK, or Cancel
+	/// when aborted). Abort sets <see cref="IsAborting"/>; the window stays until the worker ends.
+	/// </summary>
+	public class ProgressIndicatorForm : Form, IProgressIndicator
+	{
+		#region Private Members
+		private Label messageLabel;
+		private ProgressBar progressBar;
+		private Button abortButton;
+
+		/// <summary>Guards the values below, which the worker thread writes.</summary>
+		private readonly object sync = new object();
+		private int minimum = 0;
+		private int maximum = 100;
+		private int value = 0;
+		private string message = string.Empty;
+		private bool ended = false;
+		private volatile bool aborting = false;
+		#endregion
+
+		#region Construction
+
+		/// <summary>
+		/// Creates the window with an empty range.
+		/// </summary>
+		public ProgressIndicatorForm()
+		{
+			InitializeComponent();
+		}
+
+		#endregion
+
+		#region IProgressIndicator Members
+
+		/// <summary>
+		/// Sets the range and puts the value at <paramref name="minimum"/>.
+		/// </summary>
+		public void Begin(int minimum, int maximum)
+		{
+			lock (this.sync)
+			{
+				this.minimum = minimum;
+				this.maximum = Math.Max(minimum, maximum);
+				this.value = minimum;
+			}
+			UpdateLater();
+		}
+
+		/// <summary>
+		/// Shows <paramref name="message"/> above the bar.
+		/// </summary>
+		public void SetMessage(string message)
+		{
+			lock (this.sync)
+			{
+				this.message = message ?? string.Empty;
+			}
+			UpdateLater();
+		}
+
+		/// <summary>
+		/// Moves the bar to <paramref name="value"/> (kept inside the range).
+		/// </summary>
+		public void SetValue(int value)
+		{
+			lock (this.sync)
+			{
+				this.value = value;
+			}
+			UpdateLater();
+		}
+
+		/// <summary>
+		/// True once the user pressed Abort.
+		/// </summary>
+		public bool IsAborting
+		{
+			get { return this.aborting; }
+		}
+
+		/// <summary>
+		/// Closes the window. Called before the window is shown, it makes the window close as soon
+		/// as it appears.
+		/// </summary>
+		public void End()
+		{
+			lock (this.sync)
+			{
+				this.ended = true;
+				if (!this.IsHandleCreated)
+				{
+					return;
+				}
+			}
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new MethodInvoker(CloseIfEnded));
+			}
+			else
+			{
+				CloseIfEnded();
+			}
+		}
+
+		#endregion
+
+		#region Protected Methods
+
+		/// <summary>
+		/// Shows the values reported so far, and closes at once when the job already ended.
+		/// </summary>
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			UpdateView();
+			CloseIfEnded();
+		}
+
+		/// <summary>
+		/// The window closes only through <see cref="End"/>; a close by the user asks to abort.
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing(e);
+			bool ended;
+			lock (this.sync)
+			{
+				ended = this.ended;
+			}
+			if (!ended && e.CloseReason == CloseReason.UserClosing)
+			{
+				e.Cancel = true;
+				Abort();
+			}
+		}
+
+		#endregion
+
+		#region Private Methods
+
+		/// <summary>
+		/// Hands the new values to the window's thread, if the window exists.
+		/// </summary>
+		private void UpdateLater()
+		{
+			if (this.IsHandleCreated)
+			{
+				this.BeginInvoke(new MethodInvoker(UpdateView));
+			}
+		}
+
+		/// <summary>
+		/// Shows the current values (window thread).
+		/// </summary>
+		private void UpdateView()
+		{
+			lock (this.sync)
+			{
+				this.progressBar.Minimum = this.minimum;
+				this.progressBar.Maximum = this.maximum;
+				this.progressBar.Value = Math.Min(Math.Max(this.value, this.minimum), this.maximum);
+				if (!this.aborting)
+				{
+					this.messageLabel.Text = this.message;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Closes the window once the job ended (window thread).
+		/// </summary>
+		private void CloseIfEnded()
+		{
+			lock (this.sync)
+			{
+				if (!this.ended || !this.Visible)
+				{
+					return;
+				}
+			}
+			this.DialogResult = this.aborting ? DialogResult.Cancel : DialogResult.OK;
+		}
+
+		private void Abort()
+		{
+			this.aborting = true;
+			this.abortButton.Enabled = false;
+			this.messageLabel.Text = "Aborting...";
+		}
+
+		private void abortButton_Click(object sender, EventArgs e)
+		{
+			Abort();
+		}
+
+		#endregion
+
+		#region Windows Form Designer generated code
+		private void InitializeComponent()
+		{
+			this.messageLabel = new Label();
+			this.progressBar = new ProgressBar();
+			this.abortButton = new Button();
+			this.SuspendLayout();
+			// 
+			// messageLabel
+			// 
+			this.messageLabel.AutoEllipsis = true;
+			this.messageLabel.Location = new Point(12, 12);
+			this.messageLabel.Name = "messageLabel";
+			this.messageLabel.Size = new Size(336, 20);
+			this.messageLabel.TextAlign = ContentAlignment.MiddleLeft;
+			// 
+			// progressBar
+			// 
+			this.progressBar.Location = new Point(12, 38);
+			this.progressBar.Name = "progressBar";
+			this.progressBar.Size = new Size(336, 20);
+			// 
+			// abortButton
+			// 
+			this.abortButton.Location = new Point(262, 68);
+			this.abortButton.Name = "abortButton";
+			this.abortButton.Size = new Size(86, 24);
+			this.abortButton.TabIndex = 0;
+			this.abortButton.Text = "Abort";
+			this.abortButton.Click += new EventHandler(this.abortButton_Click);
+			// 
+			// ProgressIndicatorForm
+			// 
+			this.ClientSize = new Size(360, 104);
+			this.ControlBox = false;
+			this.Controls.Add(this.messageLabel);
+			this.Controls.Add(this.progressBar);
+			this.Controls.Add(this.abortButton);
+			this.Font = new Font("Tahoma", 9F);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "ProgressIndicatorForm";
+			this.ShowInTaskbar = false;
+			this.StartPosition = FormStartPosition.CenterParent;
+			this.Text = "Progress";
+			this.ResumeLayout(false);
+		}
+		#endregion
+	}
+}

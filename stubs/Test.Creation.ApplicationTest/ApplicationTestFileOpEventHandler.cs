@@ -1,0 +1,8 @@
+// Stand-in for the framework type Agilent.B1500.Test.Creation.ApplicationTest.ApplicationTestFileOpEventHandler: see README.md, "Stand-ins".
+using System;
+
+namespace Agilent.B1500.Test.Creation.ApplicationTest
+{
+	/// <summary>Handles a file operation on tests (export).</summary>
+	public delegate void ApplicationTestFileOpEventHandler(object sender, ApplicationTestFileOpEventArgs e);
+}

@@ -1,0 +1,8 @@
+// Stand-in for the framework type Agilent.B1500.Test.Creation.ApplicationTest.ApplicationTestOperationEventHandler: see README.md, "Stand-ins".
+using System;
+
+namespace Agilent.B1500.Test.Creation.ApplicationTest
+{
+	/// <summary>Handles an operation on one or more tests.</summary>
+	public delegate void ApplicationTestOperationEventHandler(object sender, ApplicationTestOperationEventArgs e);
+}

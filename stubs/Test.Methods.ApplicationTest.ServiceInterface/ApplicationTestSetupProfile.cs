@@ -1,0 +1,35 @@
+// Part of the test library storage stand-in (Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface): see README.md, "Stand-ins".
+using System;
+
+namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
+{
+	/// <summary>
+	/// The profile of a setup: an editable title (the test name at first) and the test's profile.
+	/// </summary>
+	public class ApplicationTestSetupProfile : IApplicationTestSetupProfile
+	{
+		private readonly ApplicationTestDefinition test;
+
+		/// <summary>The profile of a setup made from <paramref name="test"/>.</summary>
+		public ApplicationTestSetupProfile(ApplicationTestDefinition test)
+		{
+			this.test = test;
+			this.Name = test.Name;
+		}
+
+		/// <summary>The setup title.</summary>
+		public string Name { get; set; }
+
+		/// <summary>The test's description.</summary>
+		public string Description
+		{
+			get { return this.test.Description; }
+		}
+
+		/// <summary>The test's profile.</summary>
+		public IApplicationTestProfile TestProfile
+		{
+			get { return this.test; }
+		}
+	}
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using ApplicationTestExample;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ApplicationTestTests
+{
+	/// <summary>A temporary library folder and the example host opened on it.</summary>
+	public sealed class Library : IDisposable
+	{
+		public readonly string Folder;
+		public ExampleHost Host;
+
+		public Library(params string[] definitions)
+		{
+			Folder = Path.Combine(Path.GetTempPath(), "atlib-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Folder);
+			foreach (string xml in definitions)
+			{
+				Add(xml);
+			}
+		}
+
+		/// <summary>Writes one definition file; returns its path.</summary>
+		public string Add(string xml)
+		{
+			string name = System.Xml.Linq.XDocument.Parse(xml).Root.Attribute("name").Value;
+			string path = Path.Combine(Folder, name + ".xtd");
+			File.WriteAllText(path, xml);
+			return path;
+		}
+
+		/// <summary>Opens the example host on the folder and shows its window.</summary>
+		public ExampleHost Open()
+		{
+			Host = new ExampleHost(Folder);
+			Host.Form.Show();
+			Pump();
+			return Host;
+		}
+
+		/// <summary>A definition with the given categories and models, one DUT and one test parameter.</summary>
+		public static string Definition(string name, string categories, string models)
+		{
+			string cats = "", mods = "";
+			foreach (string c in categories.Split(',')) cats += "<Category>" + c + "</Category>";
+			foreach (string m in models.Split(',')) mods += "<Model>" + m + "</Model>";
+			return "<ApplicationTest name=\"" + name + "\" readOnly=\"false\"><Description>About " + name + "</Description><Password></Password>"
+				+ "<Categories>" + cats + "</Categories><TargetModels>" + mods + "</TargetModels>"
+				+ "<DutParameters><Parameter kind=\"numeric\" name=\"Lg\" optional=\"false\"><Description>Gate length</Description><Value>2</Value><Unit>um</Unit></Parameter></DutParameters>"
+				+ "<TestParameters><Parameter kind=\"string\" name=\"Mode\" optional=\"false\"><Value>" + name + "-mode</Value></Parameter></TestParameters>"
+				+ "</ApplicationTest>";
+		}
+
+		public static void Pump()
+		{
+			for (int i = 0; i < 5; i++)
+			{
+				Application.DoEvents();
+			}
+		}
+
+		/// <summary>All controls of type T under root, depth first.</summary>
+		public static List<T> FindAll<T>(Control root) where T : Control
+		{
+			List<T> found = new List<T>();
+			foreach (Control c in root.Controls)
+			{
+				if (c is T) found.Add((T)c);
+				found.AddRange(FindAll<T>(c));
+			}
+			return found;
+		}
+
+		/// <summary>Whether a control and all its parents are visible.</summary>
+		public static bool Shown(Control c)
+		{
+			return c.Visible;
+		}
+
+		public void Dispose()
+		{
+			if (Host != null)
+			{
+				Host.Form.Close();
+				Host.Form.Dispose();
+				Pump();
+			}
+			try { Directory.Delete(Folder, true); } catch (IOException) { }
+		}
+	}
+}
