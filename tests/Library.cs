@@ -56,6 +56,47 @@ namespace ApplicationTestTests
 				+ "</ApplicationTest>";
 		}
 
+		/// <summary>
+		/// Answers the next dialogs that open (modal or not), in order: each action gets the newest open
+		/// form other than the host window and those already answered. Call before the call that shows them.
+		/// </summary>
+		public static void Answer(params Action<Form>[] actions)
+		{
+			Queue<Action<Form>> queue = new Queue<Action<Form>>(actions);
+			List<Form> seen = new List<Form>();
+			foreach (Form f in Application.OpenForms) seen.Add(f);
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				Form open = null;
+				foreach (Form f in Application.OpenForms)
+				{
+					if (!seen.Contains(f) && f.Visible) open = f;
+				}
+				if (open == null) return;
+				seen.Add(open);
+				Action<Form> action = queue.Dequeue();
+				if (queue.Count == 0) timer.Stop();
+				action(open);
+			};
+			timer.Start();
+		}
+
+		/// <summary>Clicks the button with the given text on a form.</summary>
+		public static void Click(Form form, string text)
+		{
+			foreach (Button b in FindAll<Button>(form))
+			{
+				if (b.Text.Replace("&", "") == text)
+				{
+					b.PerformClick();
+					return;
+				}
+			}
+			throw new InvalidOperationException("No button " + text + " on " + form.Text);
+		}
+
 		public static void Pump()
 		{
 			for (int i = 0; i < 5; i++)
