@@ -41,6 +41,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
         public bool ShowGuiAsModal(IApplicationTestDescriptor argDsc)
         {
             this.dsc = argDsc;
+            this.checkResult = false;
             this.form.ShowGuiWsOperation(argDsc.Profile);
 
             return checkResult;

@@ -37,6 +37,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			{
 				provider.SetItemizer(itemizer);
 			}
+			gui.SetItemizer(itemizer);
 			// Every editor in gui must implement IItemizing, or the cast throws.
 			foreach (ISetupParamEditor item in gui )
 			{
@@ -49,6 +50,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			{
 				provider.SetMessenger(messenger);
 			}
+			gui.SetMessenger(messenger);
 			foreach (ISetupParamEditor item in gui )
 			{
 				((IMessaging)item).SetMessenger(messenger);

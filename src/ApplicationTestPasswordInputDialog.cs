@@ -57,6 +57,13 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			this.Text = "Password";
 
 			ShowDialog();
+
+			// Closing the dialog destroys its handle; it is made again for the next call from a
+			// worker thread.
+			if (!this.IsHandleCreated && !this.IsDisposed)
+			{
+				this.CreateHandle();
+			}
 		}
 
 		/// <summary>

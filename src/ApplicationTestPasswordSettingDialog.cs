@@ -62,8 +62,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			// 新パスワード文字列
 			this.strCoordinatorNewPassword = this.newPasswordTextBox.Coordinator;
 			this.strCoordinatorNewPassword.Proxy = new StringProxy(
-				this.SetValueOldPassword,
-				this.GetValueOldPassword,
+				this.SetValueNewPassword,
+				this.GetValueNewPassword,
 				null,
 				null,
 				this.GetCandidates);
@@ -71,8 +71,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			// 確認パスワード文字列
 			this.strCoordinatorNewPassword2 = this.newPassword2TextBox.Coordinator;
 			this.strCoordinatorNewPassword2.Proxy = new StringProxy(
-				this.SetValueOldPassword,
-				this.GetValueOldPassword,
+				this.SetValueNewPassword2,
+				this.GetValueNewPassword2,
 				null,
 				null,
 				this.GetCandidates);

@@ -112,7 +112,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
 		IItemSelectorItem[] IApplicationTestPluginCategoryUI.GetTargets()
 		{
-			return this.targets;
+			return this.categoryForm.GetCurrentTargets();
 		}
 
         IItemSelectorItem[] IApplicationTestPluginCategoryUI.GetItems()
@@ -129,6 +129,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
 			this.targets = targets;
 			this.items = items;
+			this.categoryForm.Refresh(targets, items);
 		}
 
 		#endregion

@@ -500,9 +500,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			if (dsc != null) {
 				IApplicationTestDefinition ipt = testFixture.RecallDefinition(dsc);
 				//
-				if (UserAccountControl.IsAdministratorClass) {
-					passwordSettingController.SetOverwrite(true);
-				}
+				passwordSettingController.SetOverwrite(UserAccountControl.IsAdministratorClass);
 				//
 				if (passwordSettingController.ShowGuiAsModal(ipt.Profile)) {
 					Cursor old = Cursor.Current;
@@ -922,7 +920,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		/// </summary>
 		private void RetryImportDefinition(StringCollection unresolvedError, Dictionary<string, object> dictUnresolved, StringCollection duplicateError, Dictionary<string, object> dictDuplicate, StringCollection transportError, IProgressIndicator indicator, int listCount) {
 			bool progress = false;
-			for (int i = 0; i < unresolvedError.Count; i++) {
+			for (int i = unresolvedError.Count - 1; i >= 0; i--) {
 				string path = unresolvedError[i];
 				try {
 					ImportDefinitionFile(path);

@@ -110,9 +110,13 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				return this.IsComboBoxUsed();
 			}
 			// Bringing a field to the front is what makes it active. Tab stops follow, so the
-			// hidden field cannot be reached with the keyboard.
+			// hidden field cannot be reached with the keyboard. The hidden field is also made
+			// invisible: Mono restacks the fields in child order when their parent's handle is
+			// recreated, which would put the empty text box over the combo box.
 			set
 			{
+				this.comboBox_Value.Visible = value;
+				this.textBox_Value.Visible = !value;
 				if (value)
 				{
 					this.comboBox_Value.BringToFront();

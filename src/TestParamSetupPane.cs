@@ -619,6 +619,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
             // 
             this.menuItemSetupExtParams.Index = -1;
             this.menuItemSetupExtParams.Text = "Set up E&xtended Parameters...";
+            this.menuItemSetupExtParams.Click += new System.EventHandler(this.extendedParamButton_Click);
             // 
             // menuItemHideBGImage
             // 

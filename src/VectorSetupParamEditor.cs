@@ -239,13 +239,17 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
             // The proxy wraps the parameter, and the editor holds only its inner vector proxy.
             var proxy = new VectorSetupParamProxy(p);
             ui.Proxy = proxy.Proxy;
+            if (keypad != null)
+            {
+                ui.SetKeypad(keypad);
+            }
 
             // Preset receives the finished editor with its proxy already set.
             return Preset(ui, p);
         }
 
         /// <summary>
-        /// The keypad is stored but Create does not pass it to new editors.
+        /// The keypad reaches only editors created after this call.
         /// </summary>
         public void SetKeypad(NumericKeyPad keypad)
         {

@@ -57,6 +57,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			this.Name = "DatumAssignmentButtonUI";
 			this.Size = new Size(324, 24);
 			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 		#endregion
 	}

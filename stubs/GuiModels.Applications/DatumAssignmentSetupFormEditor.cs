@@ -157,17 +157,18 @@ namespace Agilent.B1500.GuiModels.Applications
 				texts.Add(externalOutputs.ToString());
 				return texts;
 			}
-			foreach (object output in (IEnumerable)externalOutputs)
+			IDictionary dictionary = externalOutputs as IDictionary;
+			if (dictionary != null)
 			{
-				if (output is DictionaryEntry)
+				foreach (DictionaryEntry entry in dictionary)
 				{
-					DictionaryEntry entry = (DictionaryEntry)output;
 					texts.Add(entry.Key + " = " + entry.Value);
 				}
-				else
-				{
-					texts.Add(output == null ? string.Empty : output.ToString());
-				}
+				return texts;
+			}
+			foreach (object output in (IEnumerable)externalOutputs)
+			{
+				texts.Add(output == null ? string.Empty : output.ToString());
 			}
 			return texts;
 		}

@@ -118,10 +118,19 @@ namespace Agilent.B1500.GuiModels
 
 		/// <summary>
 		/// Shows the values reported so far, and closes at once when the job already ended.
+		/// Mono's ShowDialog disables the open windows of every thread: a prompt that the worker
+		/// thread already shows is enabled again, so that it can be answered (as on Windows).
 		/// </summary>
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form.InvokeRequired && form.Modal)
+				{
+					form.BeginInvoke(new MethodInvoker(delegate { form.Enabled = true; }));
+				}
+			}
 			UpdateView();
 			CloseIfEnded();
 		}

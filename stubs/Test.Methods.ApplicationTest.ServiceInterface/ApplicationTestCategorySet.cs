@@ -6,8 +6,9 @@ using Agilent.B1500.DataModels;
 namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 {
 	/// <summary>
-	/// A filter over the tests of a library: the distinct categories of all tests (sorted by
-	/// name), each enabled or not, and the distinct target models, each chosen or not.
+	/// A filter over the tests of a library: the distinct target models of all tests, each chosen
+	/// or not, and the distinct categories of the tests made for a chosen model (sorted by name),
+	/// each enabled or not.
 	/// The owner brings it up to date with <see cref="Renew"/>; category objects and their
 	/// flags, and the choice of models, are kept by name across renewals. A category or model
 	/// seen for the first time is enabled (chosen).
@@ -122,7 +123,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 
 		#region Methods
 
-		/// <summary>Brings the set up to date with the tests of the library.</summary>
+		/// <summary>Brings the set up to date with the tests of the library and the chosen models.</summary>
 		internal void Renew(IList<ApplicationTestDefinition> tests)
 		{
 			lock (this.sync)
@@ -131,8 +132,11 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 				SortedSet<string> models = new SortedSet<string>(NameComparer.Instance);
 				foreach (ApplicationTestDefinition t in tests)
 				{
-					names.UnionWith(t.CategoryNames);
 					models.UnionWith(t.TargetModels);
+					if (Array.Exists(t.TargetModels, delegate(string m) { return !this.unchosenModels.Contains(m); }))
+					{
+						names.UnionWith(t.CategoryNames);
+					}
 				}
 				List<ApplicationTestCategory> list = new List<ApplicationTestCategory>();
 				foreach (string n in names)
