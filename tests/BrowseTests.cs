@@ -10,15 +10,6 @@ namespace ApplicationTestTests
 	/// <summary>J1, J2: start, browse by category, select a test.</summary>
 	public class BrowseTests
 	{
-		static string[] LibraryNames(Library lib)
-		{
-			ItemCollection items = ((IconifiedListViewItemSelector)lib.Host.UI.TestSelectorUI).Items;
-			List<string> names = new List<string>();
-			for (int i = 0; i < items.Count; i++) names.Add(items[i].Descriptor.Name);
-			names.Sort();
-			return names.ToArray();
-		}
-
 		[Fact]
 		public void StartOnEmptyFolderShowsPanesAndDefineNewHint()
 		{
@@ -28,7 +19,7 @@ namespace ApplicationTestTests
 				Assert.True(((Control)lib.Host.UI.CategorySelectorUI).Visible);
 				Assert.True(((Control)lib.Host.UI.TestSelectorUI).Visible);
 				Assert.True(lib.Host.UI.DefinitionNaviUI.Visible);
-				Assert.Empty(LibraryNames(lib));
+				Assert.Empty(lib.TestNames());
 			}
 		}
 
@@ -45,15 +36,15 @@ namespace ApplicationTestTests
 				IItemSelectorItem[] items = categories.GetItems();
 				Assert.Equal(new[] { "CMOS", "Reliability" }, items.Select(i => i.Descriptor.Name).ToArray());
 				Assert.All(items, i => Assert.True(i.Checked));
-				Assert.Equal(new[] { "Id-Vd", "Stress", "Vth" }, LibraryNames(lib));
+				Assert.Equal(new[] { "Id-Vd", "Stress", "Vth" }, lib.TestNames());
 
 				categories.SetItemChecked(1, false);
 				Library.Pump();
-				Assert.Equal(new[] { "Id-Vd", "Vth" }, LibraryNames(lib));
+				Assert.Equal(new[] { "Id-Vd", "Vth" }, lib.TestNames());
 
 				categories.SetItemChecked(1, true);
 				Library.Pump();
-				Assert.Equal(new[] { "Id-Vd", "Stress", "Vth" }, LibraryNames(lib));
+				Assert.Equal(new[] { "Id-Vd", "Stress", "Vth" }, lib.TestNames());
 			}
 		}
 

@@ -11,37 +11,13 @@ namespace ApplicationTestTests
 	/// <summary>J7, J8, J25, J28, J29 (and slip S10): the definition editor reached from the library.</summary>
 	public class DefinitionEditorTests
 	{
-		static ListView LibraryList(Library lib)
-		{
-			return Library.FindAll<ListView>((Control)lib.Host.UI.TestSelectorUI)[0];
-		}
-
-		static string[] LibraryNames(Library lib)
-		{
-			return LibraryList(lib).Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray();
-		}
-
 		static void Select(Library lib, params string[] names)
 		{
-			foreach (ListViewItem item in LibraryList(lib).Items)
+			foreach (ListViewItem item in lib.TestList().Items)
 			{
 				item.Selected = names.Contains(item.Text);
 			}
 			Library.Pump();
-		}
-
-		/// <summary>Clicks an item of the library's context menu.</summary>
-		static void Menu(Library lib, string text)
-		{
-			MenuItem[] items = ((Control)lib.Host.UI.TestSelectorUI).ContextMenu.MenuItems.Cast<MenuItem>().ToArray();
-			items.First(m => m.Text == text).PerformClick();
-			Library.Pump();
-		}
-
-		/// <summary>The open definition editor windows, oldest first.</summary>
-		static List<Form> Editors()
-		{
-			return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "ApplicationTestDefinitionEditorForm").ToList();
 		}
 
 		/// <summary>The editor's text boxes: name, description, categories, target models.</summary>
@@ -59,7 +35,7 @@ namespace ApplicationTestTests
 
 		static void CloseEditors()
 		{
-			foreach (Form f in Editors()) f.Close();
+			foreach (Form f in Library.Editors()) f.Close();
 			Library.Pump();
 		}
 
@@ -69,15 +45,15 @@ namespace ApplicationTestTests
 			using (Library lib = new Library(Library.Definition("Id-Vd", "CMOS", "M100")))
 			{
 				lib.Open();
-				Menu(lib, "Define New Test...");
-				Form editor = Editors().Single();
+				lib.Menu("Define New Test...");
+				Form editor = Library.Editors().Single();
 				Field(editor, 0).Text = "Stress";
 				Field(editor, 2).Text = "Reliability";
 				Field(editor, 3).Text = "M100";
 				Library.Click(editor, "Save");
 				Library.Pump();
 				Assert.True(System.IO.File.Exists(System.IO.Path.Combine(lib.Folder, "Stress.xtd")));
-				Assert.Equal(new[] { "Id-Vd", "Stress" }, LibraryNames(lib));
+				Assert.Equal(new[] { "Id-Vd", "Stress" }, lib.TestNames());
 				CloseEditors();
 			}
 		}
@@ -90,8 +66,8 @@ namespace ApplicationTestTests
 				lib.Open();
 				Select(lib, "Id-Vd");
 				object before = lib.Host.Fixture.Setup;
-				Menu(lib, "Open");
-				Form editor = Editors().Single();
+				lib.Menu("Open");
+				Form editor = Library.Editors().Single();
 				Assert.Equal("Id-Vd", Field(editor, 0).Text);
 				Field(editor, 1).Text = "Changed";
 				Library.Click(editor, "Save");
@@ -111,16 +87,16 @@ namespace ApplicationTestTests
 			{
 				lib.Open();
 				Select(lib, "A", "B", "C", "D");
-				Menu(lib, "Open");
-				Assert.Equal(3, Editors().Count);
+				lib.Menu("Open");
+				Assert.Equal(3, Library.Editors().Count);
 				CloseEditors();
 
 				Select(lib, "Locked");
 				bool asked = false;
 				Library.Answer(f => { asked = true; f.DialogResult = DialogResult.Cancel; });
-				Menu(lib, "Open");
+				lib.Menu("Open");
 				Assert.True(asked);
-				Assert.Empty(Editors());
+				Assert.Empty(Library.Editors());
 			}
 		}
 
@@ -132,7 +108,7 @@ namespace ApplicationTestTests
 				lib.Open();
 				lib.Host.Coordinator.OpenNewDefinitionEditor();
 				Library.Pump();
-				Assert.Equal(new[] { "Id-Vd", "Stress" }, Components(Editors().Single()));
+				Assert.Equal(new[] { "Id-Vd", "Stress" }, Components(Library.Editors().Single()));
 				CloseEditors();
 			}
 		}
@@ -162,7 +138,7 @@ namespace ApplicationTestTests
 				lib.Open();
 				lib.Host.Coordinator.OpenNewDefinitionEditor();
 				Library.Pump();
-				Form editor = Editors().Single();
+				Form editor = Library.Editors().Single();
 				AnswerCategoryDialog(editor, Tuple.Create("category", 1, false));
 				Assert.Equal(new[] { "Id-Vd" }, Components(editor));
 				CloseEditors();
@@ -177,7 +153,7 @@ namespace ApplicationTestTests
 				lib.Open();
 				lib.Host.Coordinator.OpenNewDefinitionEditor();
 				Library.Pump();
-				Form editor = Editors().Single();
+				Form editor = Library.Editors().Single();
 				AnswerCategoryDialog(editor, Tuple.Create("model", 1, false), Tuple.Create("model", 0, false), Tuple.Create("model", 1, true));
 				Assert.Equal(new[] { "Vth" }, Components(editor));
 				CloseEditors();
@@ -196,9 +172,9 @@ namespace ApplicationTestTests
 			{
 				lib.Open();
 				Select(lib, "Vth", "Id-Vd");
-				Menu(lib, "Open");
-				Form idvd = Editors().First(f => Field(f, 0).Text == "Id-Vd");
-				Form vth = Editors().First(f => f != idvd);
+				lib.Menu("Open");
+				Form idvd = Library.Editors().First(f => Field(f, 0).Text == "Id-Vd");
+				Form vth = Library.Editors().First(f => f != idvd);
 				Select(lib, "Id-Vd");
 				object setup = lib.Host.Fixture.Setup;
 

@@ -15,34 +15,10 @@ namespace ApplicationTestTests
 		/// <summary>Selects the named tests in the library list, in that order, and only those (the first alone becomes current).</summary>
 		static void Select(Library lib, params string[] names)
 		{
-			ListView list = Library.FindAll<ListView>((Control)lib.Host.UI.TestSelectorUI)[0];
+			ListView list = lib.TestList();
 			foreach (ListViewItem item in list.Items) if (!names.Contains(item.Text)) item.Selected = false;
 			foreach (string name in names) list.Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
 			Library.Pump();
-		}
-
-		/// <summary>Chooses an item of the library's context menu.</summary>
-		static void Menu(Library lib, string text)
-		{
-			foreach (MenuItem item in ((Control)lib.Host.UI.TestSelectorUI).ContextMenu.MenuItems)
-			{
-				if (item.Text == text)
-				{
-					item.PerformClick();
-					Library.Pump();
-					return;
-				}
-			}
-			throw new InvalidOperationException("No menu item " + text);
-		}
-
-		static string[] LibraryNames(Library lib)
-		{
-			ItemCollection items = ((IconifiedListViewItemSelector)lib.Host.UI.TestSelectorUI).Items;
-			List<string> names = new List<string>();
-			for (int i = 0; i < items.Count; i++) names.Add(items[i].Descriptor.Name);
-			names.Sort();
-			return names.ToArray();
 		}
 
 		/// <summary>A dialog's title, message (of a message box) and control texts.</summary>
@@ -131,8 +107,8 @@ namespace ApplicationTestTests
 				lib.Open();
 				string pkg = Package(lib, "Id-Vd.xtd", Library.Definition("Id-Vd", "CMOS", "M100"));
 				Reply(Files(pkg));
-				Menu(lib, "Import...");
-				Assert.Equal(new[] { "Id-Vd", "Vth" }, LibraryNames(lib));
+				lib.Menu("Import...");
+				Assert.Equal(new[] { "Id-Vd", "Vth" }, lib.TestNames());
 			}
 		}
 
@@ -148,8 +124,8 @@ namespace ApplicationTestTests
 				string ok = Package(lib, "C.xtd", Library.Definition("C", "CMOS", "M100"));
 				List<string> texts = new List<string>();
 				Reply(Files(taken, bad, orphan, ok), Press("Retry", texts), Press("Retry", texts), Press("Retry", texts), Press("OK", texts));
-				Menu(lib, "Import...");
-				Assert.Equal(new[] { "C", "Vth" }, LibraryNames(lib));
+				lib.Menu("Import...");
+				Assert.Equal(new[] { "C", "Vth" }, lib.TestNames());
 				Assert.Equal(4, texts.Count);
 				Assert.StartsWith("Message ID: DuplicateApplicationTestName", texts[0]);
 				Assert.StartsWith("Message ID: TransportFunctionError", texts[1]);
@@ -174,8 +150,8 @@ namespace ApplicationTestTests
 				string used = Package(lib, "Base.xtd", Library.Definition("Base", "CMOS", "M100"));
 				List<string> texts = new List<string>();
 				Reply(Files(early, user, plain, used), Press("Retry"), Press("Retry"), Press("OK", texts));
-				Menu(lib, "Import...");
-				Assert.Equal(new[] { "A", "Base", "User" }, LibraryNames(lib));
+				lib.Menu("Import...");
+				Assert.Equal(new[] { "A", "Base", "User" }, lib.TestNames());
 				Assert.Contains("FileName: A1.xtd\nMessage ID: DuplicateApplicationTestName", texts.Single());
 				Assert.DoesNotContain("User.xtd", texts.Single());
 			}
@@ -195,13 +171,13 @@ namespace ApplicationTestTests
 				File.Delete(path);
 				List<string> proposed = new List<string>();
 				Reply(Files(proposed, path));
-				Menu(lib, "Export...");
+				lib.Menu("Export...");
 				Assert.Equal("Id_Vg", proposed.Single());
 				empty.Open();
 				Reply(Files(path));
-				Menu(empty, "Import...");
+				empty.Menu("Import...");
 				Assert.True(System.Xml.Linq.XNode.DeepEquals(System.Xml.Linq.XDocument.Load(original), System.Xml.Linq.XDocument.Load(path)));
-				Assert.Equal(new[] { "Id/Vg" }, LibraryNames(empty));
+				Assert.Equal(new[] { "Id/Vg" }, empty.TestNames());
 			}
 		}
 
@@ -236,7 +212,7 @@ namespace ApplicationTestTests
 						Press("Export")(form);
 					});
 				}, Press("OK", texts));
-				Menu(lib, "Export...");
+				lib.Menu("Export...");
 				Assert.Equal(new[] { false, true }, enabled);
 				Assert.Contains("The folder was not found.", texts[0]);
 				Assert.Contains("A.xtd already exists", texts[1]);
@@ -256,11 +232,11 @@ namespace ApplicationTestTests
 				Assert.NotNull(lib.Host.Fixture.Setup);
 				List<string> texts = new List<string>();
 				Reply(Press("OK", texts));
-				Menu(lib, "Delete");
+				lib.Menu("Delete");
 				Assert.Contains("\"Id-Vd\"", texts[0]);
 				Assert.Contains("CMOS, Power", texts[0]);
 				Assert.False(File.Exists(Path.Combine(lib.Folder, "Id-Vd.xtd")));
-				Assert.Equal(new[] { "Vth" }, LibraryNames(lib));
+				Assert.Equal(new[] { "Vth" }, lib.TestNames());
 				Assert.Null(lib.Host.Fixture.Setup);
 				Assert.DoesNotContain(Library.FindAll<Control>(lib.Host.UI.Control), c => c.Text == "Id-Vd-mode");
 			}
@@ -285,11 +261,11 @@ namespace ApplicationTestTests
 					texts.Add(Describe(progress));
 					progress.BeginInvoke((MethodInvoker)delegate { Library.Click(progress, "Abort"); });
 				}));
-				Menu(lib, "Delete");
+				lib.Menu("Delete");
 				Assert.Contains("Delete the selected test definitions?", texts[0]);
 				Assert.StartsWith("Password", texts[1]);
 				Assert.Contains("0 of 3 Tests are Deleted.", texts[2]);
-				Assert.Equal(new[] { "A", "C", "D" }, LibraryNames(lib));
+				Assert.Equal(new[] { "A", "C", "D" }, lib.TestNames());
 				Assert.Null(lib.Host.Fixture.Setup);
 				Assert.DoesNotContain(Library.FindAll<Control>(lib.Host.UI.Control), c => c.Text == "B-mode");
 			}
@@ -306,7 +282,7 @@ namespace ApplicationTestTests
 				File.SetLastWriteTime(Path.Combine(lib.Folder, "Other.xtd"), time);
 				lib.Open();
 				Select(lib, "User");
-				Menu(lib, "Properties");
+				lib.Menu("Properties");
 				PropertyDialog single = Application.OpenForms.OfType<PropertyDialog>().Single();
 				List<string> texts = Library.FindAll<Label>(single).Select(l => l.Text).ToList();
 				Assert.Contains("User", texts);
@@ -316,12 +292,12 @@ namespace ApplicationTestTests
 				Assert.Contains(time.ToString("G"), texts);
 
 				File.AppendAllText(Path.Combine(lib.Folder, "Base.xtd"), "    ");
-				Menu(lib, "Properties");
+				lib.Menu("Properties");
 				Assert.Same(single, Application.OpenForms.OfType<PropertyDialog>().Single());
 				Assert.Contains(Library.FindAll<Label>(single), l => l.Text.Contains((size("User") + size("Base")).ToString("N0") + " bytes"));
 
 				Select(lib, "User", "Other");
-				Menu(lib, "Properties");
+				lib.Menu("Properties");
 				PropertyDialog several = Application.OpenForms.OfType<PropertyDialog>().Single(d => d != single);
 				texts = Library.FindAll<Label>(several).Select(l => l.Text).ToList();
 				Assert.Contains("Other", texts);

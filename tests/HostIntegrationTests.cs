@@ -38,7 +38,7 @@ namespace ApplicationTestTests
 		/// <summary>Gives the library list the focus and selects the named test.</summary>
 		static ListView SelectInLibrary(Library lib, string name)
 		{
-			ListView list = Library.FindAll<ListView>((Control)lib.Host.UI.TestSelectorUI)[0];
+			ListView list = lib.TestList();
 			list.Focus();
 			list.Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
 			Library.Pump();
@@ -64,12 +64,6 @@ namespace ApplicationTestTests
 			}
 		}
 
-		/// <summary>The definition editor forms that are open.</summary>
-		static List<Form> Editors()
-		{
-			return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "ApplicationTestDefinitionEditorForm").ToList();
-		}
-
 		[Fact]
 		public void FileOpenExportAndViewRunFromTheMenuBar()
 		{
@@ -88,7 +82,7 @@ namespace ApplicationTestTests
 				Assert.Contains("name=\"Vth\"", File.ReadAllText(package));
 
 				Choose(lib, "File", "Open");
-				Form editor = Assert.Single(Editors());
+				Form editor = Assert.Single(Library.Editors());
 				Assert.Contains("Vth", Library.FindAll<TextBox>(editor).Select(t => t.Text));
 				editor.Close();
 
@@ -159,7 +153,7 @@ namespace ApplicationTestTests
 
 				SelectInLibrary(lib, "Id-Vd");
 				Choose(lib, "File", "Open");
-				Form editor = Assert.Single(Editors());
+				Form editor = Assert.Single(Library.Editors());
 				int changes = 0;
 				ui.FixedLayoutChanged += delegate { changes++; };
 				ui.FixedLayout(true);

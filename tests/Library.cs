@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using Agilent.B1500.Test.Creation.ApplicationTest;
 using ApplicationTestExample;
 using Xunit;
 
@@ -121,6 +123,43 @@ namespace ApplicationTestTests
 		public static bool Shown(Control c)
 		{
 			return c.Visible;
+		}
+
+		/// <summary>The names of the tests in the library list, sorted.</summary>
+		public string[] TestNames()
+		{
+			ItemCollection items = ((IconifiedListViewItemSelector)Host.UI.TestSelectorUI).Items;
+			List<string> names = new List<string>();
+			for (int i = 0; i < items.Count; i++) names.Add(items[i].Descriptor.Name);
+			names.Sort();
+			return names.ToArray();
+		}
+
+		/// <summary>The list view of the library list.</summary>
+		public ListView TestList()
+		{
+			return FindAll<ListView>((Control)Host.UI.TestSelectorUI)[0];
+		}
+
+		/// <summary>Chooses an item of the library list's context menu.</summary>
+		public void Menu(string text)
+		{
+			foreach (MenuItem item in ((Control)Host.UI.TestSelectorUI).ContextMenu.MenuItems)
+			{
+				if (item.Text == text)
+				{
+					item.PerformClick();
+					Pump();
+					return;
+				}
+			}
+			throw new InvalidOperationException("No menu item " + text);
+		}
+
+		/// <summary>The open definition editor windows, oldest first.</summary>
+		public static List<Form> Editors()
+		{
+			return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "ApplicationTestDefinitionEditorForm").ToList();
 		}
 
 		public void Dispose()

@@ -56,11 +56,6 @@ namespace ApplicationTestTests
 			Library.Pump();
 		}
 
-		static IEnumerable<Form> Editors()
-		{
-			return Application.OpenForms.Cast<Form>().Where(f => f.Text.StartsWith("Test Definition - ")).ToList();
-		}
-
 		[Fact]
 		public void CategoryDialogRelistsCategoriesForModelsOkFiltersAndCancelRestoresModels()
 		{
@@ -247,13 +242,13 @@ namespace ApplicationTestTests
 					});
 					ClickFind(lib);
 					Library.Pump();
-					Assert.Equal(new[] { "Test Definition - A", "Test Definition - B", "Test Definition - C" }, Editors().Select(e => e.Text).OrderBy(t => t).ToArray());
+					Assert.Equal(new[] { "Test Definition - A", "Test Definition - B", "Test Definition - C" }, Library.Editors().Select(e => e.Text).OrderBy(t => t).ToArray());
 					Assert.Equal("User Account", refusal);
 				}
 				finally
 				{
 					UserAccountControl.SetAccount(UserAccountClass.User);
-					foreach (Form e in Editors()) e.Close();
+					foreach (Form e in Library.Editors()) e.Close();
 					Library.Pump();
 				}
 			}

@@ -1,4 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.DataModels.QualifiedDouble: see README.md, "Stand-ins".
+// Stand-in for the framework type DataModels.QualifiedDouble: see README.md, "Stand-ins".
 using System;
 using System.Globalization;
 

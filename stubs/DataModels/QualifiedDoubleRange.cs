@@ -1,4 +1,4 @@
-// Stand-in for a framework type of Agilent.B1500.DataModels (a range of numbers): see README.md, "Stand-ins".
+// Stand-in for a framework type of DataModels (a range of numbers): see README.md, "Stand-ins".
 using System;
 using System.Globalization;
 

@@ -1,4 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.GuiModels.Applications.DatumAssignmentSetupFormEditor: see README.md, "Stand-ins".
+// Stand-in for the framework type GuiModels.Applications.DatumAssignmentSetupFormEditor: see README.md, "Stand-ins".
 using System;
 using System.Collections;
 using System.Drawing;

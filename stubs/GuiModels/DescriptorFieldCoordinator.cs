@@ -25,27 +25,16 @@ namespace Agilent.B1500.GuiModels
 			get { return this.proxy; }
 			set
 			{
-				if (this.proxy != null)
-				{
-					this.proxy.ValueAsserted -= new EventHandler(this.proxy_ValueAsserted);
-				}
 				this.proxy = value;
-				if (this.proxy != null)
+				if (value != null)
 				{
-					this.proxy.ValueAsserted += new EventHandler(this.proxy_ValueAsserted);
-					this.SetItems(Names(this.proxy.Values));
+					this.SetItems(Names(value.Values));
 				}
-				this.ShowValue();
+				this.Bind(value);
 			}
 		}
 
 		#region TextFieldCoordinator members
-
-		/// <summary>Whether a proxy is bound.</summary>
-		protected override bool Bound
-		{
-			get { return this.proxy != null; }
-		}
 
 		/// <summary>The chosen item's name (empty for none).</summary>
 		protected override string ReadValue()
@@ -65,24 +54,6 @@ namespace Agilent.B1500.GuiModels
 				throw new ArgumentException("\"" + text.Trim() + "\" is not allowed. Choose one of: " + string.Join(", ", names));
 			}
 			this.proxy.Value = values[index];
-		}
-
-		/// <summary>Whether the proxy takes a script.</summary>
-		protected override bool Scriptable
-		{
-			get { return this.proxy.Scriptable; }
-		}
-
-		/// <summary>The proxy's script.</summary>
-		protected override string ReadScript()
-		{
-			return this.proxy.Script;
-		}
-
-		/// <summary>Stores the proxy's script.</summary>
-		protected override void WriteScript(string script)
-		{
-			this.proxy.Script = script;
 		}
 
 		#endregion

@@ -1,4 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.GuiModels.IMessaging: see README.md, "Stand-ins".
+// Stand-in for the framework type GuiModels.IMessaging: see README.md, "Stand-ins".
 using System;
 
 namespace Agilent.B1500.GuiModels

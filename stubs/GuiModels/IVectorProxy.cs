@@ -1,5 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.GuiModels.IVectorProxy: see README.md, "Stand-ins".
-using System;
+// Stand-in for the framework type GuiModels.IVectorProxy: see README.md, "Stand-ins".
 using Agilent.B1500.DataModels;
 
 namespace Agilent.B1500.GuiModels
@@ -7,22 +6,13 @@ namespace Agilent.B1500.GuiModels
 	/// <summary>
 	/// A table of numbers (or a named item standing for one), as a vector field shows and edits it.
 	/// </summary>
-	public interface IVectorProxy
+	public interface IVectorProxy : IScriptableProxy
 	{
-		/// <summary>Raised by AssertValueChange: the value changed elsewhere, bound fields show it again.</summary>
-		event EventHandler ValueAsserted;
-
 		/// <summary>The named item chosen instead of a table of numbers (null: the table is the value).</summary>
 		IDescriptor FieldValue { get; set; }
 
 		/// <summary>The named items that may be chosen (may be null).</summary>
 		IDescriptorSet FieldValues { get; }
-
-		/// <summary>The value's script, or null or empty when there is none.</summary>
-		string Script { get; set; }
-
-		/// <summary>Whether a script can be stored.</summary>
-		bool Scriptable { get; }
 
 		/// <summary>The table of numbers (may be null).</summary>
 		QualifiedDoubleTable Data { get; set; }

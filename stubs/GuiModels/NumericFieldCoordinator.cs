@@ -30,26 +30,12 @@ namespace Agilent.B1500.GuiModels
 			get { return this.proxy; }
 			set
 			{
-				if (this.proxy != null)
-				{
-					this.proxy.ValueAsserted -= new EventHandler(this.proxy_ValueAsserted);
-				}
 				this.proxy = value;
-				if (this.proxy != null)
-				{
-					this.proxy.ValueAsserted += new EventHandler(this.proxy_ValueAsserted);
-				}
-				this.ShowValue();
+				this.Bind(value);
 			}
 		}
 
 		#region TextFieldCoordinator members
-
-		/// <summary>Whether a proxy is bound.</summary>
-		protected override bool Bound
-		{
-			get { return this.proxy != null; }
-		}
 
 		/// <summary>The number with prefix and unit (empty for no value).</summary>
 		protected override string ReadValue()
@@ -62,24 +48,6 @@ namespace Agilent.B1500.GuiModels
 		protected override void WriteValue(string text)
 		{
 			this.proxy.Value = new QualifiedDouble(Parse(text, this.proxy.Unit));
-		}
-
-		/// <summary>Whether the proxy takes a script.</summary>
-		protected override bool Scriptable
-		{
-			get { return this.proxy.Scriptable; }
-		}
-
-		/// <summary>The proxy's script.</summary>
-		protected override string ReadScript()
-		{
-			return this.proxy.Script;
-		}
-
-		/// <summary>Stores the proxy's script.</summary>
-		protected override void WriteScript(string script)
-		{
-			this.proxy.Script = script;
 		}
 
 		/// <summary>The typical values, as the field shows numbers.</summary>

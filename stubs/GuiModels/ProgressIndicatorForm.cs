@@ -1,4 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.GuiModels.ProgressIndicatorForm: see README.md, "Stand-ins".
+// Stand-in for the framework type GuiModels.ProgressIndicatorForm: see README.md, "Stand-ins".
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,7 +11,7 @@ namespace Agilent.B1500.GuiModels
 	/// hand them to the window's thread; <see cref="End"/> closes the window (with OK, or Cancel
 	/// when aborted). Abort sets <see cref="IsAborting"/>; the window stays until the worker ends.
 	/// </summary>
-	public class ProgressIndicatorForm : Form, IProgressIndicator
+	public class ProgressIndicatorForm : IndicatorForm, IProgressIndicator
 	{
 		#region Private Members
 		private Label messageLabel;
@@ -24,7 +24,6 @@ namespace Agilent.B1500.GuiModels
 		private int maximum = 100;
 		private int value = 0;
 		private string message = string.Empty;
-		private bool ended = false;
 		private volatile bool aborting = false;
 		#endregion
 
@@ -88,30 +87,6 @@ namespace Agilent.B1500.GuiModels
 			get { return this.aborting; }
 		}
 
-		/// <summary>
-		/// Closes the window. Called before the window is shown, it makes the window close as soon
-		/// as it appears.
-		/// </summary>
-		public void End()
-		{
-			lock (this.sync)
-			{
-				this.ended = true;
-				if (!this.IsHandleCreated)
-				{
-					return;
-				}
-			}
-			if (this.InvokeRequired)
-			{
-				this.Invoke(new MethodInvoker(CloseIfEnded));
-			}
-			else
-			{
-				CloseIfEnded();
-			}
-		}
-
 		#endregion
 
 		#region Protected Methods
@@ -123,7 +98,6 @@ namespace Agilent.B1500.GuiModels
 		/// </summary>
 		protected override void OnShown(EventArgs e)
 		{
-			base.OnShown(e);
 			foreach (Form form in Application.OpenForms)
 			{
 				if (form.InvokeRequired && form.Modal)
@@ -132,25 +106,23 @@ namespace Agilent.B1500.GuiModels
 				}
 			}
 			UpdateView();
-			CloseIfEnded();
+			base.OnShown(e);
 		}
 
 		/// <summary>
-		/// The window closes only through <see cref="End"/>; a close by the user asks to abort.
+		/// OK, or Cancel when aborted.
 		/// </summary>
-		protected override void OnFormClosing(FormClosingEventArgs e)
+		protected override DialogResult EndResult
 		{
-			base.OnFormClosing(e);
-			bool ended;
-			lock (this.sync)
-			{
-				ended = this.ended;
-			}
-			if (!ended && e.CloseReason == CloseReason.UserClosing)
-			{
-				e.Cancel = true;
-				Abort();
-			}
+			get { return this.aborting ? DialogResult.Cancel : DialogResult.OK; }
+		}
+
+		/// <summary>
+		/// A close by the user asks to abort.
+		/// </summary>
+		protected override void OnCloseRefused()
+		{
+			Abort();
 		}
 
 		#endregion
@@ -183,21 +155,6 @@ namespace Agilent.B1500.GuiModels
 					this.messageLabel.Text = this.message;
 				}
 			}
-		}
-
-		/// <summary>
-		/// Closes the window once the job ended (window thread).
-		/// </summary>
-		private void CloseIfEnded()
-		{
-			lock (this.sync)
-			{
-				if (!this.ended || !this.Visible)
-				{
-					return;
-				}
-			}
-			this.DialogResult = this.aborting ? DialogResult.Cancel : DialogResult.OK;
 		}
 
 		private void Abort()

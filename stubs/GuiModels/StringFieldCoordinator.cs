@@ -32,17 +32,12 @@ namespace Agilent.B1500.GuiModels
 			get { return this.proxy; }
 			set
 			{
-				if (this.proxy != null)
-				{
-					this.proxy.ValueAsserted -= new EventHandler(this.proxy_ValueAsserted);
-				}
 				this.proxy = value;
-				if (this.proxy != null)
+				if (value != null)
 				{
-					this.proxy.ValueAsserted += new EventHandler(this.proxy_ValueAsserted);
-					this.SetItems(this.proxy.Candidates);
+					this.SetItems(value.Candidates);
 				}
-				this.ShowValue();
+				this.Bind(value);
 			}
 		}
 
@@ -62,12 +57,6 @@ namespace Agilent.B1500.GuiModels
 		#endregion
 
 		#region TextFieldCoordinator members
-
-		/// <summary>Whether a proxy is bound.</summary>
-		protected override bool Bound
-		{
-			get { return this.proxy != null; }
-		}
 
 		/// <summary>The proxy's value.</summary>
 		protected override string ReadValue()
@@ -91,12 +80,6 @@ namespace Agilent.B1500.GuiModels
 			}
 		}
 
-		/// <summary>Whether the proxy takes a script.</summary>
-		protected override bool Scriptable
-		{
-			get { return this.proxy.Scriptable; }
-		}
-
 		/// <summary>The proxy's script; none when the preprocessor reads it as one literal (the value is shown then).</summary>
 		protected override string ReadScript()
 		{
@@ -107,12 +90,6 @@ namespace Agilent.B1500.GuiModels
 				return null;
 			}
 			return script;
-		}
-
-		/// <summary>Stores the proxy's script.</summary>
-		protected override void WriteScript(string script)
-		{
-			this.proxy.Script = script;
 		}
 
 		#endregion

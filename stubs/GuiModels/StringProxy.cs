@@ -1,24 +1,14 @@
-// Stand-in for the framework type Agilent.B1500.GuiModels.StringProxy: see README.md, "Stand-ins".
-using System;
-
+// Stand-in for the framework type GuiModels.StringProxy: see README.md, "Stand-ins".
 namespace Agilent.B1500.GuiModels
 {
 	/// <summary>
-	/// A text value reached through the owner's delegates (any of them may be null). Without a getter the
+	/// A text value reached through the owner's delegates (any of them may be null). Without a getter and a setter the
 	/// proxy keeps the value itself; with a getter but no setter the value cannot be changed.
 	/// </summary>
-	public class StringProxy : IStringProxy, IStringProxyManip
+	public class StringProxy : ProxyBase<string>, IStringProxy, IStringProxyManip
 	{
 		#region Delegates
 
-		/// <summary>Stores the value.</summary>
-		public delegate void SetValueMethod(string value);
-		/// <summary>Reads the value.</summary>
-		public delegate string GetValueMethod();
-		/// <summary>Stores the value's script.</summary>
-		public delegate void SetScriptMethod(string script);
-		/// <summary>Reads the value's script.</summary>
-		public delegate string GetScriptMethod();
 		/// <summary>Lists the values to choose from.</summary>
 		public delegate string[] EnumeratingMethod();
 
@@ -26,11 +16,8 @@ namespace Agilent.B1500.GuiModels
 
 		#region Fields
 
-		private readonly SetValueMethod setValue;
-		private readonly GetValueMethod getValue;
-		private readonly SetScriptMethod setScript;
-		private readonly GetScriptMethod getScript;
 		private readonly EnumeratingMethod enumerate;
+		private readonly bool keeps;
 		private string value = string.Empty;
 
 		#endregion
@@ -44,59 +31,31 @@ namespace Agilent.B1500.GuiModels
 
 		/// <summary>Creates a proxy over the owner's delegates.</summary>
 		public StringProxy(SetValueMethod setValue, GetValueMethod getValue, SetScriptMethod setScript, GetScriptMethod getScript, EnumeratingMethod enumerate)
+			: base(setValue, getValue, setScript, getScript)
 		{
-			this.setValue = setValue;
-			this.getValue = getValue;
-			this.setScript = setScript;
-			this.getScript = getScript;
 			this.enumerate = enumerate;
+			this.keeps = setValue == null && getValue == null;
 		}
 
 		#endregion
 
 		#region IStringProxy members
 
-		/// <summary>Raised by <see cref="AssertValueChange"/>.</summary>
-		public event EventHandler ValueAsserted;
-
 		/// <summary>The value (never null).</summary>
-		public string Value
+		public override string Value
 		{
-			get
-			{
-				string text = this.getValue != null ? this.getValue() : this.value;
-				return text ?? string.Empty;
-			}
+			get { return (this.keeps ? this.value : base.Value) ?? string.Empty; }
 			set
 			{
-				if (this.setValue != null)
-				{
-					this.setValue(value);
-				}
-				else if (this.getValue == null)
+				if (this.keeps)
 				{
 					this.value = value;
 				}
-			}
-		}
-
-		/// <summary>The script, or null without a script getter.</summary>
-		public string Script
-		{
-			get { return this.getScript != null ? this.getScript() : null; }
-			set
-			{
-				if (this.setScript != null)
+				else
 				{
-					this.setScript(value);
+					base.Value = value;
 				}
 			}
-		}
-
-		/// <summary>Whether a script setter was given.</summary>
-		public bool Scriptable
-		{
-			get { return this.setScript != null; }
 		}
 
 		/// <summary>The values to choose from (empty without the delegate or when it gives null).</summary>
@@ -106,19 +65,6 @@ namespace Agilent.B1500.GuiModels
 			{
 				string[] values = this.enumerate != null ? this.enumerate() : null;
 				return values ?? new string[0];
-			}
-		}
-
-		#endregion
-
-		#region IStringProxyManip members
-
-		/// <summary>Raises <see cref="ValueAsserted"/>, so the bound fields show the value again.</summary>
-		public void AssertValueChange()
-		{
-			if (this.ValueAsserted != null)
-			{
-				this.ValueAsserted(this, EventArgs.Empty);
 			}
 		}
 

@@ -1,47 +1,17 @@
-// Stand-in for the framework type Agilent.B1500.GuiModels.TextBoxStringField: see README.md, "Stand-ins".
-using System;
-using System.Windows.Forms;
-
+// Stand-in for the framework type GuiModels.TextBoxStringField: see README.md, "Stand-ins".
 namespace Agilent.B1500.GuiModels
 {
 	/// <summary>
-	/// A text box bound to a string proxy through its <see cref="Coordinator"/>; it answers the edit menu.
+	/// A text box bound to a string proxy through its <see cref="TextBoxField{T}.Coordinator"/>; it answers the edit menu.
 	/// </summary>
-	public class TextBoxStringField : TextBox, IEditMenu
+	public class TextBoxStringField : TextBoxField<StringFieldCoordinator>, IEditMenu
 	{
-		private readonly StringFieldCoordinator coordinator;
-
 		/// <summary>Creates the field.</summary>
-		public TextBoxStringField()
+		public TextBoxStringField() : base(field => new StringFieldCoordinator(field))
 		{
-			this.coordinator = new StringFieldCoordinator(this);
-		}
-
-		/// <summary>The coordinator that binds the field to its proxy.</summary>
-		public IStringTextFieldCoordinator Coordinator
-		{
-			get { return this.coordinator; }
 		}
 
 		#region IEditMenu members
-
-		/// <summary>Cuts the selection (or the whole text) through the itemizer.</summary>
-		public new void Cut()
-		{
-			this.coordinator.Cut();
-		}
-
-		/// <summary>Copies the selection (or the whole text) through the itemizer.</summary>
-		public new void Copy()
-		{
-			this.coordinator.Copy();
-		}
-
-		/// <summary>Pastes through the itemizer in place of the selection.</summary>
-		public new void Paste()
-		{
-			this.coordinator.Paste();
-		}
 
 		/// <summary>A text field has nothing to rename; the field is focused for typing instead.</summary>
 		public void Rename()

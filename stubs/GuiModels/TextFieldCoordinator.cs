@@ -9,7 +9,7 @@ namespace Agilent.B1500.GuiModels
 	/// is left (or a combo item is picked), refuses text that does not validate (the messenger tells why, the old value
 	/// is shown again) and raises ValueChanged, GotFocus and LostFocus. Escape shows the value again; F2 or a double-click
 	/// opens the keypad when one was set. Text that begins with "=" is stored as the value's script when the value takes
-	/// scripts, and a script is shown that way. Subclasses read and write the value of their kind of proxy.
+	/// scripts, and a script is shown that way. Subclasses bind their kind of proxy and read and write its value.
 	/// </summary>
 	public abstract class TextFieldCoordinator : ITextFieldCoordinator
 	{
@@ -21,6 +21,7 @@ namespace Agilent.B1500.GuiModels
 		private IMessenger messenger;
 		private NumericKeyPad keypad;
 		private string shownText;
+		private IScriptableProxy proxy;
 
 		#endregion
 
@@ -237,8 +238,29 @@ namespace Agilent.B1500.GuiModels
 			}
 		}
 
+		/// <summary>
+		/// Binds <paramref name="proxy"/> (null: none) in place of the one bound before, so that its ValueAsserted shows
+		/// the value again, and shows its value.
+		/// </summary>
+		protected void Bind(IScriptableProxy proxy)
+		{
+			if (this.proxy != null)
+			{
+				this.proxy.ValueAsserted -= new EventHandler(this.proxy_ValueAsserted);
+			}
+			this.proxy = proxy;
+			if (proxy != null)
+			{
+				proxy.ValueAsserted += new EventHandler(this.proxy_ValueAsserted);
+			}
+			this.ShowValue();
+		}
+
 		/// <summary>Whether a proxy is bound.</summary>
-		protected abstract bool Bound { get; }
+		protected virtual bool Bound
+		{
+			get { return this.proxy != null; }
+		}
 
 		/// <summary>The value as text.</summary>
 		protected abstract string ReadValue();
@@ -246,22 +268,12 @@ namespace Agilent.B1500.GuiModels
 		/// <summary>Reads <paramref name="text"/> and stores it as the value; throws (with a message for the user) to refuse it.</summary>
 		protected abstract void WriteValue(string text);
 
-		/// <summary>Whether the value takes a script.</summary>
-		protected virtual bool Scriptable
-		{
-			get { return false; }
-		}
-
 		/// <summary>The value's script (null or empty: none).</summary>
 		protected virtual string ReadScript()
 		{
-			return null;
+			return this.proxy != null ? this.proxy.Script : null;
 		}
 
-		/// <summary>Stores the value's script (empty: none).</summary>
-		protected virtual void WriteScript(string script)
-		{
-		}
 
 		/// <summary>Values the keypad offers beside the setup's functions and variables (null: none).</summary>
 		protected virtual string[] KeypadItems
@@ -280,15 +292,24 @@ namespace Agilent.B1500.GuiModels
 			}
 		}
 
-		/// <summary>Handler for a proxy's ValueAsserted: shows the value again.</summary>
-		protected void proxy_ValueAsserted(object sender, EventArgs e)
-		{
-			this.ShowValue();
-		}
-
 		#endregion
 
 		#region Private members
+
+		/// <summary>Whether the value takes a script (the bound proxy's).</summary>
+		private bool Scriptable
+		{
+			get { return this.proxy != null && this.proxy.Scriptable; }
+		}
+
+		/// <summary>Stores the value's script (empty: none).</summary>
+		private void WriteScript(string script)
+		{
+			if (this.proxy != null)
+			{
+				this.proxy.Script = script;
+			}
+		}
 
 		private IItemizer Clip
 		{
@@ -379,6 +400,11 @@ namespace Agilent.B1500.GuiModels
 				this.OpenKeypad();
 				e.Handled = true;
 			}
+		}
+
+		private void proxy_ValueAsserted(object sender, EventArgs e)
+		{
+			this.ShowValue();
 		}
 
 		private void field_MouseDoubleClick(object sender, MouseEventArgs e)

@@ -35,16 +35,8 @@ namespace Agilent.B1500.GuiModels
 			get { return this.proxy; }
 			set
 			{
-				if (this.proxy != null)
-				{
-					this.proxy.ValueAsserted -= new EventHandler(this.proxy_ValueAsserted);
-				}
 				this.proxy = value;
-				if (this.proxy != null)
-				{
-					this.proxy.ValueAsserted += new EventHandler(this.proxy_ValueAsserted);
-				}
-				this.ShowValue();
+				this.Bind(value);
 			}
 		}
 
@@ -69,12 +61,6 @@ namespace Agilent.B1500.GuiModels
 		#endregion
 
 		#region TextFieldCoordinator members
-
-		/// <summary>Whether a proxy is bound.</summary>
-		protected override bool Bound
-		{
-			get { return this.proxy != null; }
-		}
 
 		/// <summary>The chosen item's name, else the table as text (empty for none).</summary>
 		protected override string ReadValue()
@@ -125,24 +111,6 @@ namespace Agilent.B1500.GuiModels
 				this.proxy.FieldValue = null;
 			}
 			this.proxy.Data = table;
-		}
-
-		/// <summary>Whether the proxy takes a script.</summary>
-		protected override bool Scriptable
-		{
-			get { return this.proxy.Scriptable; }
-		}
-
-		/// <summary>The proxy's script.</summary>
-		protected override string ReadScript()
-		{
-			return this.proxy.Script;
-		}
-
-		/// <summary>Stores the proxy's script.</summary>
-		protected override void WriteScript(string script)
-		{
-			this.proxy.Script = script;
 		}
 
 		#endregion

@@ -1,5 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.GuiModels.VectorProxy: see README.md, "Stand-ins".
-using System;
+// Stand-in for the framework type GuiModels.VectorProxy: see README.md, "Stand-ins".
 using Agilent.B1500.DataModels;
 
 namespace Agilent.B1500.GuiModels
@@ -8,7 +7,7 @@ namespace Agilent.B1500.GuiModels
 	/// A table of numbers with its limits, or a named item standing for it, reached through the owner's delegates
 	/// (any of them may be null).
 	/// </summary>
-	public class VectorProxy : IVectorProxy, IVectorProxyManip
+	public class VectorProxy : ProxyBase<IDescriptor>, IVectorProxy, IVectorProxyManip
 	{
 		#region Delegates
 
@@ -37,10 +36,6 @@ namespace Agilent.B1500.GuiModels
 
 		#region Fields
 
-		private readonly SetFieldValueMethod setValue;
-		private readonly GetFieldValueMethod getValue;
-		private readonly SetFieldScriptMethod setScript;
-		private readonly GetFieldScriptMethod getScript;
 		private readonly EnumeratingFieldValueMethod enumerate;
 		private readonly SetDataMethod setData;
 		private readonly GetDataMethod getData;
@@ -53,11 +48,9 @@ namespace Agilent.B1500.GuiModels
 
 		/// <summary>Creates a proxy over the owner's delegates; <paramref name="getDim1"/> gives the rows, <paramref name="getDim2"/> the columns.</summary>
 		public VectorProxy(SetFieldValueMethod setValue, GetFieldValueMethod getValue, SetFieldScriptMethod setScript, GetFieldScriptMethod getScript, EnumeratingFieldValueMethod enumerate, SetDataMethod setData, GetDataMethod getData, GetRangeMethod getRange, GettingCellUnitMethod getCellUnit, GetDimensionRangeMethod getDim1, GetDimensionRangeMethod getDim2)
+			: base(setValue != null ? new SetValueMethod(setValue) : null, getValue != null ? new GetValueMethod(getValue) : null,
+				setScript != null ? new SetScriptMethod(setScript) : null, getScript != null ? new GetScriptMethod(getScript) : null)
 		{
-			this.setValue = setValue;
-			this.getValue = getValue;
-			this.setScript = setScript;
-			this.getScript = getScript;
 			this.enumerate = enumerate;
 			this.setData = setData;
 			this.getData = getData;
@@ -69,45 +62,17 @@ namespace Agilent.B1500.GuiModels
 
 		#region IVectorProxy members
 
-		/// <summary>Raised by <see cref="AssertValueChange"/>.</summary>
-		public event EventHandler ValueAsserted;
-
-		/// <summary>The named item chosen.</summary>
+		/// <summary>The named item chosen (the proxy's <see cref="ProxyBase{T}.Value"/>).</summary>
 		public IDescriptor FieldValue
 		{
-			get { return this.getValue != null ? this.getValue() : null; }
-			set
-			{
-				if (this.setValue != null)
-				{
-					this.setValue(value);
-				}
-			}
+			get { return this.Value; }
+			set { this.Value = value; }
 		}
 
 		/// <summary>The named items that may be chosen, or null without the delegate.</summary>
 		public IDescriptorSet FieldValues
 		{
 			get { return this.enumerate != null ? this.enumerate() : null; }
-		}
-
-		/// <summary>The script, or null without a script getter.</summary>
-		public string Script
-		{
-			get { return this.getScript != null ? this.getScript() : null; }
-			set
-			{
-				if (this.setScript != null)
-				{
-					this.setScript(value);
-				}
-			}
-		}
-
-		/// <summary>Whether a script setter was given.</summary>
-		public bool Scriptable
-		{
-			get { return this.setScript != null; }
 		}
 
 		/// <summary>The table.</summary>
@@ -149,19 +114,6 @@ namespace Agilent.B1500.GuiModels
 		public IQualifiedDoubleRange Dimension2Range
 		{
 			get { return this.getDim2 != null ? this.getDim2() : null; }
-		}
-
-		#endregion
-
-		#region IVectorProxyManip members
-
-		/// <summary>Raises <see cref="ValueAsserted"/>, so the bound fields show the value again.</summary>
-		public void AssertValueChange()
-		{
-			if (this.ValueAsserted != null)
-			{
-				this.ValueAsserted(this, EventArgs.Empty);
-			}
 		}
 
 		#endregion

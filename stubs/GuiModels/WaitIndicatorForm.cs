@@ -1,5 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.GuiModels.WaitIndicatorForm: see README.md, "Stand-ins".
-using System;
+// Stand-in for the framework type GuiModels.WaitIndicatorForm: see README.md, "Stand-ins".
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -9,15 +8,11 @@ namespace Agilent.B1500.GuiModels
 	/// The modal "please wait" window: a message and a running bar, without a close box. It stays
 	/// until the worker thread calls <see cref="End"/>.
 	/// </summary>
-	public class WaitIndicatorForm : Form, IWaitIndicator
+	public class WaitIndicatorForm : IndicatorForm, IWaitIndicator
 	{
 		#region Private Members
 		private Label messageLabel;
 		private ProgressBar progressBar;
-
-		/// <summary>Guards <see cref="ended"/>, which the worker thread writes.</summary>
-		private readonly object sync = new object();
-		private bool ended = false;
 		#endregion
 
 		#region Construction
@@ -28,81 +23,6 @@ namespace Agilent.B1500.GuiModels
 		public WaitIndicatorForm()
 		{
 			InitializeComponent();
-		}
-
-		#endregion
-
-		#region IWaitIndicator Members
-
-		/// <summary>
-		/// Closes the window. Called before the window is shown, it makes the window close as soon
-		/// as it appears.
-		/// </summary>
-		public void End()
-		{
-			lock (this.sync)
-			{
-				this.ended = true;
-				if (!this.IsHandleCreated)
-				{
-					return;
-				}
-			}
-			if (this.InvokeRequired)
-			{
-				this.Invoke(new MethodInvoker(CloseIfEnded));
-			}
-			else
-			{
-				CloseIfEnded();
-			}
-		}
-
-		#endregion
-
-		#region Protected Methods
-
-		/// <summary>
-		/// Closes at once when the job already ended.
-		/// </summary>
-		protected override void OnShown(EventArgs e)
-		{
-			base.OnShown(e);
-			CloseIfEnded();
-		}
-
-		/// <summary>
-		/// The window closes only through <see cref="End"/>.
-		/// </summary>
-		protected override void OnFormClosing(FormClosingEventArgs e)
-		{
-			base.OnFormClosing(e);
-			lock (this.sync)
-			{
-				if (!this.ended && e.CloseReason == CloseReason.UserClosing)
-				{
-					e.Cancel = true;
-				}
-			}
-		}
-
-		#endregion
-
-		#region Private Methods
-
-		/// <summary>
-		/// Closes the window once the job ended (window thread).
-		/// </summary>
-		private void CloseIfEnded()
-		{
-			lock (this.sync)
-			{
-				if (!this.ended || !this.Visible)
-				{
-					return;
-				}
-			}
-			this.DialogResult = DialogResult.OK;
 		}
 
 		#endregion

@@ -1,4 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface.ITerminalDescriptorSet: see README.md, "Stand-ins".
+// Stand-in for the framework type Instrumentation.Models.Generic.Primitives.ServiceInterface.ITerminalDescriptorSet: see README.md, "Stand-ins".
 using System;
 using Agilent.B1500.DataModels;
 

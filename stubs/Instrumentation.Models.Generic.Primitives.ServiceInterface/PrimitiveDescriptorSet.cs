@@ -1,4 +1,4 @@
-// Stand-in for a framework type of Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface (a set of resources or terminals): see README.md, "Stand-ins".
+// Stand-in for a framework type of Instrumentation.Models.Generic.Primitives.ServiceInterface (a set of resources or terminals): see README.md, "Stand-ins".
 using System;
 using System.Collections.Generic;
 using Agilent.B1500.DataModels;

@@ -1,4 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.Profile.AutoUnlockerHandler: see README.md, "Stand-ins".
+// Stand-in for the framework type Profile.AutoUnlockerHandler: see README.md, "Stand-ins".
 using System;
 using System.ComponentModel;
 

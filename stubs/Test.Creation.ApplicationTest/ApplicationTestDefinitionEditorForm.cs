@@ -1,4 +1,4 @@
-// Part of the test definition editor stand-in (Agilent.B1500.Test.Creation.ApplicationTest.ApplicationTestCreationCoordinator): see README.md, "Stand-ins".
+// Part of the test definition editor stand-in (Test.Creation.ApplicationTest.ApplicationTestCreationCoordinator): see README.md, "Stand-ins".
 using System;
 using System.Collections.Generic;
 using System.Drawing;

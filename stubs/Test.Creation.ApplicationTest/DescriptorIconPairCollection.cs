@@ -1,4 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.Test.Creation.ApplicationTest.DescriptorIconPairCollection: see README.md, "Stand-ins".
+// Stand-in for the framework type Test.Creation.ApplicationTest.DescriptorIconPairCollection: see README.md, "Stand-ins".
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Part of the test library storage stand-in (Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface): see README.md, "Stand-ins".
+// Part of the test library storage stand-in (Test.Methods.ApplicationTest.ServiceInterface): see README.md, "Stand-ins".
 using System;
 using System.Collections.Generic;
 using Agilent.B1500.DataModels;

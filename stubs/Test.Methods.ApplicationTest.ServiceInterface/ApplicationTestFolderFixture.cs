@@ -1,4 +1,4 @@
-// Stand-in for the test library storage (Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface): a library in one folder; see README.md, "Stand-ins".
+// Stand-in for the test library storage (Test.Methods.ApplicationTest.ServiceInterface): a library in one folder; see README.md, "Stand-ins".
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface.UnresolvedApplicationTestException: see README.md, "Stand-ins".
+// Stand-in for the framework type Test.Methods.ApplicationTest.ServiceInterface.UnresolvedApplicationTestException: see README.md, "Stand-ins".
 using System;
 using Agilent.B1500.Nls;
 

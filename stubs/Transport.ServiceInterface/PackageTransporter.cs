@@ -1,4 +1,4 @@
-// Stand-in for the framework type Agilent.B1500.Transport.ServiceInterface.PackageTransporter: see README.md, "Stand-ins".
+// Stand-in for the framework type Transport.ServiceInterface.PackageTransporter: see README.md, "Stand-ins".
 using System;
 using System.IO;
 using System.Xml;
