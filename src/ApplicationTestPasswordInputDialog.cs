@@ -1,8 +1,6 @@
 using System;
-using System.Text;
 using System.Drawing;
 using System.Resources;
-using System.Security.Cryptography;
 using System.Windows.Forms;
 
 using Agilent.B1500.GuiModels;
@@ -76,7 +74,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
 			if (0 < this.passwordTextBox.Text.Length)
 			{
-				password = this.ConvertMD5Hash(this.passwordTextBox.Text);
+				password = ApplicationTestPasswordSettingDialog.ConvertMD5Hash(this.passwordTextBox.Text);
 			}
 
 			if (password != profile.Password)
@@ -90,26 +88,6 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			}
 
 			return (true);
-		}
-
-		/// <summary>
-		/// Converts a password to its hash: MD5 of the Shift_JIS bytes, as lower-case hex.
-		/// </summary>
-		/// <param name="source">password</param>
-		/// <returns>hash string</returns>
-		private string ConvertMD5Hash(string source)
-		{
-			byte[] sourceBytes = Encoding.GetEncoding("SHIFT_JIS").GetBytes(source);
-			MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-			byte[] md5Bytes = md5.ComputeHash(sourceBytes);
-
-			StringBuilder md5Str = new StringBuilder();
-			for (int i = 0; i < md5Bytes.Length; i++)
-			{
-				md5Str.Append(md5Bytes[i].ToString("x2"));
-			}
-
-			return md5Str.ToString();
 		}
 
 		private void buttonOK_Click(object sender, EventArgs e)

@@ -131,15 +131,15 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
 			if (0 < this.oldPasswordTextBox.Text.Length)
 			{
-				this.oldPassword = this.ConvertMD5Hash(this.oldPasswordTextBox.Text);
+				this.oldPassword = ConvertMD5Hash(this.oldPasswordTextBox.Text);
 			}
 			if (0 < this.newPasswordTextBox.Text.Length)
 			{
-				this.newPassword = this.ConvertMD5Hash(this.newPasswordTextBox.Text);
+				this.newPassword = ConvertMD5Hash(this.newPasswordTextBox.Text);
 			}
 			if (0 < this.newPassword2TextBox.Text.Length)
 			{
-				this.newPassword2 = this.ConvertMD5Hash(this.newPassword2TextBox.Text);
+				this.newPassword2 = ConvertMD5Hash(this.newPassword2TextBox.Text);
 			}
 
 			if (!this.overwrite)
@@ -170,7 +170,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		/// </summary>
 		/// <param name="source">パスワードソース</param>
 		/// <returns>Hashstring</returns>
-		private string ConvertMD5Hash(string source)
+		internal static string ConvertMD5Hash(string source)
 		{
 			byte[] sourceBytes = Encoding.GetEncoding("SHIFT_JIS").GetBytes(source);
 			MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
