@@ -35,23 +35,15 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		{
 			get
 			{
-				lock (this.library.Sync)
-				{
-					this.categories.Renew(this.library.Scan());
-					return this.categories;
-				}
+				this.categories.Renew(this.library);
+				return this.categories;
 			}
 		}
 
 		/// <summary>All tests, ordered by name.</summary>
 		public IApplicationTestDescriptor[] Uncategorize()
 		{
-			lock (this.library.Sync)
-			{
-				List<ApplicationTestDefinition> tests = this.library.Scan();
-				this.categories.Renew(tests);
-				return tests.ToArray();
-			}
+			return this.categories.Renew(this.library).ToArray();
 		}
 
 		/// <summary>The tests with an enabled category and a chosen target model, ordered by name.</summary>
@@ -59,9 +51,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		{
 			lock (this.library.Sync)
 			{
-				List<ApplicationTestDefinition> tests = this.library.Scan();
-				this.categories.Renew(tests);
-				return tests.FindAll(this.categories.Accepts).ToArray();
+				return this.categories.Renew(this.library).FindAll(this.categories.Accepts).ToArray();
 			}
 		}
 

@@ -123,11 +123,12 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 
 		#region Methods
 
-		/// <summary>Brings the set up to date with the tests of the library and the chosen models.</summary>
-		internal void Renew(IList<ApplicationTestDefinition> tests)
+		/// <summary>Reads the library again, brings the set up to date with its tests and the chosen models, and returns the tests.</summary>
+		internal List<ApplicationTestDefinition> Renew(ApplicationTestLibrary library)
 		{
 			lock (this.sync)
 			{
+				List<ApplicationTestDefinition> tests = library.Scan();
 				SortedSet<string> names = new SortedSet<string>(NameComparer.Instance);
 				SortedSet<string> models = new SortedSet<string>(NameComparer.Instance);
 				foreach (ApplicationTestDefinition t in tests)
@@ -151,6 +152,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 				}
 				this.categories = list;
 				this.modelOptions = new List<string>(models).ToArray();
+				return tests;
 			}
 		}
 

@@ -42,11 +42,8 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		{
 			get
 			{
-				lock (this.library.Sync)
-				{
-					this.categories.Renew(this.library.Scan());
-					return this.categories;
-				}
+				this.categories.Renew(this.library);
+				return this.categories;
 			}
 		}
 
@@ -55,9 +52,7 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		{
 			lock (this.library.Sync)
 			{
-				List<ApplicationTestDefinition> tests = this.library.Scan();
-				this.categories.Renew(tests);
-				return tests.FindAll(this.categories.Accepts).ConvertAll(delegate(ApplicationTestDefinition t) { return (IProgramComponentProvider)t; }).ToArray();
+				return this.categories.Renew(this.library).FindAll(this.categories.Accepts).ConvertAll(delegate(ApplicationTestDefinition t) { return (IProgramComponentProvider)t; }).ToArray();
 			}
 		}
 
