@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Agilent.B1500.GuiModels;
+using Agilent.B1500.Profile;
 using Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface;
 using Agilent.B1500.Test.Operation.ApplicationTest;
 
@@ -50,9 +51,9 @@ namespace ApplicationTestExample
 				new IObjectGuiMediatorProvider[] { new WaveformValueFieldProvider() });
 			AddMenuBar();
 			Coordinator.EditMenuChangeRequest += delegate(int[] list, IEditMenu menu) { editTarget = menu; Enable(editItems, list); };
-			Coordinator.ExportMenuDefinitionChangeRequest += delegate(int[] list, IExportMenu menu) { exportTarget = menu; Enable(exportItems, list); };
-			Coordinator.ImportMenuChangeRequest += delegate(int[] list, IImportMenu menu) { importTarget = menu; Enable(importItems, list); };
-			Coordinator.NewOpenMenuChangeRequest += delegate(int[] list, IFileNewOpenMenu menu) { fileTarget = menu; Enable(fileItems, list); };
+			Coordinator.ExportMenuDefinitionChangeRequest += delegate(int[] list, IExportMenu menu) { exportTarget = menu; Enable(exportItems, list, UserAccountControl.WriteAccess); };
+			Coordinator.ImportMenuChangeRequest += delegate(int[] list, IImportMenu menu) { importTarget = menu; Enable(importItems, list, UserAccountControl.WriteAccess); };
+			Coordinator.NewOpenMenuChangeRequest += delegate(int[] list, IFileNewOpenMenu menu) { fileTarget = menu; Enable(fileItems, list, UserAccountControl.WriteAccess); };
 			Coordinator.DebugModeAsserted += delegate { Coordinator.LockCurrentSetup(); };
 			Coordinator.DebugModeCleared += delegate { Coordinator.UnlockCurrentSetup(); };
 			UI.SetDefault();
@@ -102,14 +103,14 @@ namespace ApplicationTestExample
 			return item;
 		}
 
-		/// <summary>Enables the items whose position in the state list is 1.</summary>
-		private static void Enable(ToolStripMenuItem[] items, int[] list)
+		/// <summary>Enables the items whose position in the state list is 1, where the account allows them.</summary>
+		private static void Enable(ToolStripMenuItem[] items, int[] list, bool allowed = true)
 		{
 			for (int i = 0; i < items.Length; i++)
 			{
 				if (items[i] != null)
 				{
-					items[i].Enabled = list[i] == 1;
+					items[i].Enabled = allowed && list[i] == 1;
 				}
 			}
 		}

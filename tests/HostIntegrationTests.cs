@@ -94,6 +94,25 @@ namespace ApplicationTestTests
 		}
 
 		[Fact]
+		public void OperatorGetsNoFileImportOrExportItems()
+		{
+			using (Library lib = new Library(Library.Definition("Id-Vd", "CMOS", "M100")))
+			{
+				try
+				{
+					UserAccountControl.SetAccount(UserAccountClass.Operator);
+					lib.Open();
+					SelectInLibrary(lib, "Id-Vd");
+					Assert.Equal("", Enabled(lib, "File") + Enabled(lib, "Import") + Enabled(lib, "Export"));
+				}
+				finally
+				{
+					UserAccountControl.SetAccount(UserAccountClass.User);
+				}
+			}
+		}
+
+		[Fact]
 		public void EditCopyAndPasteWorkInParameterFieldsAndAccountChangeResendsTheState()
 		{
 			using (Library lib = new Library(Library.Definition("Id-Vd", "CMOS", "M100")))
