@@ -22,6 +22,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		bool setLastDistanceFlag;
 		int setLastDistance;
 		int setLastselectPanelWidth;
+		bool resetSelectPanelWidthFlag;
 
 		private System.ComponentModel.Container components = null;
 		private ApplicationTestCategorySelectPane categorySelectPane;
@@ -569,6 +570,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		private void splitter_DoubleClick(object sender, System.EventArgs e)
 		{
 			this.selectPanel.Width = defaultSelectPanelWidth;
+			// On Mono the second press also starts a drag, whose end puts the old width back;
+			// SplitterMoved applies the default again after it.
+			this.resetSelectPanelWidthFlag = true;
 		}
 
 		/// <summary>
@@ -739,6 +743,11 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		/// </summary>
 		private void splitter_SplitterMoved(object sender, System.Windows.Forms.SplitterEventArgs e)
 		{
+			if (this.resetSelectPanelWidthFlag)
+			{
+				this.resetSelectPanelWidthFlag = false;
+				this.selectPanel.Width = defaultSelectPanelWidth;
+			}
 			this.splitter.Focus();
 		}
 

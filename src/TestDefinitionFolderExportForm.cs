@@ -127,7 +127,10 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
     			// Handlers set Cancel to true to keep the dialog shown, for example when the
     			// export fails; left false, the dialog hides.
     			Triggered ( this, retVal ) ;
-				this.Visible = retVal.Cancel ;
+				if ( ! retVal.Cancel )
+				{
+					this.DialogResult = DialogResult.OK ;
+				}
 			}
 		} /* method buttonOK_Click () */
 

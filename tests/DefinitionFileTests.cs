@@ -219,6 +219,7 @@ namespace ApplicationTestTests
 				Assert.Equal(new[] { "A.xtd", "C.xtd", "Id_Vg.xtd" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray());
 				Assert.Contains("name=\"A\"", File.ReadAllText(Path.Combine(folder, "A.xtd")));
 				Assert.False(form.Visible);
+				Assert.True(lib.Host.Form.Enabled);
 			}
 		}
 
