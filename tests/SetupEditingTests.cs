@@ -376,7 +376,7 @@ namespace ApplicationTestTests
 		}
 
 		[Fact]
-		public void OutputAssignmentShowsTheCurrentExternalOutputs()
+		public void OutputAssignmentShowsAndChangesTheCurrentExternalOutputs()
 		{
 			using (Library lib = Open())
 			{
@@ -386,7 +386,14 @@ namespace ApplicationTestTests
 				Button press = Library.FindAll<Button>(button).Single();
 				Assert.Equal("IdMax = Id", During(press.PerformClick, outputs));
 				((IDictionary)lib.Host.Fixture.Setup.ExternalOutputs)["Gm"] = "gm";
-				Assert.Equal("IdMax = Id,Gm = gm", During(press.PerformClick, outputs));
+				Assert.Equal("IdMax = Vth,Gm = gm", During(press.PerformClick, f =>
+				{
+					Library.FindAll<ListView>(f).Single().Items[0].Selected = true;
+					Library.FindAll<TextBox>(f).Single().Text = "Vth";
+					return outputs(f);
+				}));
+				Assert.Equal("Vth", ((IDictionary)lib.Host.Fixture.Setup.ExternalOutputs)["IdMax"]);
+				Assert.Equal("IdMax = Vth,Gm = gm", During(press.PerformClick, outputs));
 			}
 		}
 	}

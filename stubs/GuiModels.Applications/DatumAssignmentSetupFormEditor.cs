@@ -10,8 +10,9 @@ namespace Agilent.B1500.GuiModels.Applications
 	/// Shows a setup's external outputs in a modeless window that belongs to the owner form.
 	/// The outputs may be any object: a string is one output, any other IEnumerable gives one
 	/// output per element (a dictionary one per entry, as "key = value"), null none, and any
-	/// other object is one output. Closing the window only hides it; <see cref="ShowForm"/> shows
-	/// it again and <see cref="Dispose"/> removes it.
+	/// other object is one output. For a dictionary of output names and variables, the variable of
+	/// the selected output is edited in a text box (each change is assigned at once). Closing the
+	/// window only hides it; <see cref="ShowForm"/> shows it again and <see cref="Dispose"/> removes it.
 	/// </summary>
 	public class DatumAssignmentSetupFormEditor : IItemizing, IMessaging, IDisposable
 	{
@@ -19,6 +20,8 @@ namespace Agilent.B1500.GuiModels.Applications
 		private readonly Form form;
 		private readonly ListView outputList;
 		private readonly Label countLabel;
+		private readonly TextBox variableBox;
+		private IDictionary outputs;
 		private IMessenger messenger;
 		#endregion
 
@@ -54,6 +57,13 @@ namespace Agilent.B1500.GuiModels.Applications
 			this.outputList.View = View.Details;
 			this.outputList.Columns.Add("No.", 48);
 			this.outputList.Columns.Add("External Output", 280);
+			this.outputList.MultiSelect = false;
+			this.outputList.SelectedIndexChanged += new EventHandler(outputList_SelectedIndexChanged);
+
+			this.variableBox = new TextBox();
+			this.variableBox.Dock = DockStyle.Bottom;
+			this.variableBox.Enabled = false;
+			this.variableBox.TextChanged += new EventHandler(variableBox_TextChanged);
 
 			Button closeButton = new Button();
 			closeButton.Dock = DockStyle.Bottom;
@@ -63,6 +73,7 @@ namespace Agilent.B1500.GuiModels.Applications
 
 			this.form.Controls.Add(this.outputList);
 			this.form.Controls.Add(this.countLabel);
+			this.form.Controls.Add(this.variableBox);
 			this.form.Controls.Add(closeButton);
 			this.form.CancelButton = closeButton;
 
@@ -94,15 +105,19 @@ namespace Agilent.B1500.GuiModels.Applications
 		/// </summary>
 		public void Refresh(object externalOutputs)
 		{
+			this.outputs = externalOutputs as IDictionary;
+			ArrayList keys = this.outputs != null ? new ArrayList(this.outputs.Keys) : null;
 			this.outputList.BeginUpdate();
 			this.outputList.Items.Clear();
 			foreach (string output in Outputs(externalOutputs))
 			{
 				ListViewItem item = new ListViewItem((this.outputList.Items.Count + 1).ToString());
 				item.SubItems.Add(output);
+				item.Tag = keys != null ? keys[this.outputList.Items.Count] : null;
 				this.outputList.Items.Add(item);
 			}
 			this.outputList.EndUpdate();
+			this.outputList_SelectedIndexChanged(this, EventArgs.Empty);
 			this.countLabel.Text = this.outputList.Items.Count == 0
 				? "The test setup has no external outputs."
 				: this.outputList.Items.Count + " external output(s):";
@@ -182,6 +197,29 @@ namespace Agilent.B1500.GuiModels.Applications
 			{
 				e.Cancel = true;
 				this.form.Hide();
+			}
+		}
+
+		/// <summary>
+		/// Shows the variable of the selected output in the text box, which is enabled only then.
+		/// </summary>
+		private void outputList_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			ListViewItem item = this.outputList.SelectedItems.Count == 1 ? this.outputList.SelectedItems[0] : null;
+			this.variableBox.Enabled = item != null && item.Tag != null;
+			this.variableBox.Text = this.variableBox.Enabled ? Convert.ToString(this.outputs[item.Tag]) : string.Empty;
+		}
+
+		/// <summary>
+		/// Assigns the text box's variable to the selected output.
+		/// </summary>
+		private void variableBox_TextChanged(object sender, EventArgs e)
+		{
+			ListViewItem item = this.outputList.SelectedItems.Count == 1 ? this.outputList.SelectedItems[0] : null;
+			if (item != null && item.Tag != null)
+			{
+				this.outputs[item.Tag] = this.variableBox.Text.Trim();
+				item.SubItems[1].Text = item.Tag + " = " + this.outputs[item.Tag];
 			}
 		}
 

@@ -108,11 +108,12 @@ namespace Agilent.B1500.GuiModels
 
 		/// <summary>
 		/// Writes a number with six significant digits; with a unit, the number is scaled by a unit prefix and followed
-		/// by prefix and unit ("1.5 mV"); without one it is written plainly ("0.0015").
+		/// by prefix and unit ("1.5 mV"); without one, or before a unit that begins with a prefix itself ("um"), it is
+		/// written plainly ("0.0015", "0.25 um").
 		/// </summary>
 		internal static string Format(double value, string unit)
 		{
-			if (unit.Length == 0 || value == 0 || double.IsNaN(value) || double.IsInfinity(value))
+			if (unit.Length == 0 || (unit.Length > 1 && Prefixes.Replace(" ", "µ").IndexOf(unit[0]) >= 0) || value == 0 || double.IsNaN(value) || double.IsInfinity(value))
 			{
 				string plain = value.ToString("G6", CultureInfo.InvariantCulture);
 				return unit.Length > 0 ? plain + " " + unit : plain;

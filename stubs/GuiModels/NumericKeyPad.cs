@@ -126,11 +126,13 @@ namespace Agilent.B1500.GuiModels
 				get { return this.box.Text; }
 			}
 
-			/// <summary>Puts a text in at the caret, in place of the selection.</summary>
+			/// <summary>Puts a text in at the caret, in place of the selection; the caret stays after it.</summary>
 			private void Insert(string text)
 			{
 				this.box.SelectedText = text;
+				int caret = this.box.SelectionStart;
 				this.box.Focus();
+				this.box.Select(caret, 0);
 			}
 
 			private void Backspace()

@@ -1,5 +1,6 @@
 // Part of the test library storage stand-in (Test.Methods.ApplicationTest.ServiceInterface): see README.md, "Stand-ins".
 using System;
+using Agilent.B1500.DataModels;
 
 namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 {
@@ -20,10 +21,15 @@ namespace Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface
 		/// <summary>The setup title.</summary>
 		public string Name { get; set; }
 
-		/// <summary>The test's description.</summary>
+		/// <summary>The test's description, in the user's language (English when it has none for it).</summary>
 		public string Description
 		{
-			get { return this.test.Description; }
+			get
+			{
+				LanguageFilter filter = new LanguageFilter();
+				filter.SetText(this.test.Description);
+				return filter.GetProperText();
+			}
 		}
 
 		/// <summary>The test's profile.</summary>
