@@ -232,6 +232,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		{
 			IApplicationTestSetupEditUI disposedSetting = this.testSetupPane;
 
+			// The 3D border is shown only while no editor pane is present.
+			this.setupPanel.BorderStyle = (gui == null) ? BorderStyle.Fixed3D : BorderStyle.None;
+
 			if((this.testSetupPane = gui) != null)
 			{
 				this.testSetupPane.Control.Name = "testSetupPane";
@@ -246,9 +249,6 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				// Editing is enabled only for users with write access.
 				this.testSetupPane.Control.Enabled = hasPrivilege;
 			}
-
-			// The 3D border is shown only while no editor pane is present.
-			this.setupPanel.BorderStyle = (testSetupPane == null) ? BorderStyle.Fixed3D : BorderStyle.None;
 
 			if(disposedSetting != null)
 			{
