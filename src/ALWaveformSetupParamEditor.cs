@@ -115,10 +115,10 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			base.OnPaint (args);
 
 			// 境界線を追加
-			var p = new Pen(SystemColors.ControlDark);
+			var p = SystemPens.ControlDark;
 			args.Graphics.DrawLine(p, textBox_AlwgData.Right, 0, textBox_AlwgData.Right+1, 0);
 
-            p = new Pen(SystemColors.Window);
+            p = SystemPens.Window;
 			args.Graphics.DrawLine(p, textBox_AlwgData.Right,   1, textBox_AlwgData.Right, textBox_AlwgData.Bottom);
             args.Graphics.DrawLine(p, textBox_AlwgData.Right+1, 0, textBox_AlwgData.Right+1, textBox_AlwgData.Bottom);
 		}

@@ -220,6 +220,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				{
 					components.Dispose();
 				}
+				this.categoryForm.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -201,8 +201,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		private void gotFocus(object sender, System.EventArgs e)
 		{
 			// Single selection is tested before the all-selected case, so a list holding one
-			// selected item takes the single-selection menu state. When the list is empty, 0
-			// selected equals 0 items, so the all-selected branch is the one taken.
+			// selected item takes the single-selection menu state. An empty list takes the
+			// no-selection state.
 			if(sender is IconifiedListViewItemSelector)
 			{
 				int selectedItems = itemSelector.GetSelectedIndices().Length;
@@ -225,7 +225,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				    exportMenuChangeRequest(stateList.MenuExportDefiniTestSelectState,this);
 					newOpenMenuChangeRequest(stateList.MenuFileNewOpenTestSelectState,this);
 				}
-				else if(selectedItems == itemSelector.Items.Count)//모든 Item이 선택될경우
+				else if(selectedItems != 0 && selectedItems == itemSelector.Items.Count)//모든 Item이 선택될경우
 				{
                     if (!UserAccountControl.WriteAccess)
                     {
@@ -318,7 +318,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 					exportMenuChangeRequest(stateList.MenuExportDefiniTestSelectState, this);
 					newOpenMenuChangeRequest(stateList.MenuFileNewOpenTestSelectState,this);
 				}
-				else if(selectedItems == itemSelector.Items.Count)
+				else if(selectedItems != 0 && selectedItems == itemSelector.Items.Count)
 				{
                     if (!UserAccountControl.WriteAccess)
                     {
@@ -401,7 +401,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			    exportMenuChangeRequest(stateList.MenuExportDefiniTestSelectState, this);
 				newOpenMenuChangeRequest(stateList.MenuFileNewOpenTestSelectState,this);
 			}
-			else if(selectedItems == itemSelector.Items.Count)
+			else if(selectedItems != 0 && selectedItems == itemSelector.Items.Count)
 			{
                 if (!UserAccountControl.WriteAccess)
                 {
@@ -1229,6 +1229,10 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				this.exportForm.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -117,11 +117,11 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
             base.OnResize(e);
 
             // When the lower pane has shrunk to its minimum height, the splitter is moved so the
-            // lower pane keeps exactly that minimum. For example, height 560, min 25 and width 6
-            // give a distance of 529.
+            // lower pane keeps exactly that minimum. For example, split container height 529, min 25
+            // and width 6 give a distance of 498.
             if(this.splitContainer.Panel2.Height == this.splitContainer.Panel2MinSize)
             { 
-                this.splitContainer.SplitterDistance = this.Height - (this.splitContainer.Panel2MinSize + this.splitContainer.SplitterWidth);
+                this.splitContainer.SplitterDistance = this.splitContainer.Height - (this.splitContainer.Panel2MinSize + this.splitContainer.SplitterWidth);
             }
         }
 

@@ -163,9 +163,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
         protected override void OnPaint( PaintEventArgs e ) {
             base.OnPaint( e );
 
-            Pen pen = new Pen( SystemColors.ControlDark );
+            Pen pen = SystemPens.ControlDark;
             e.Graphics.DrawLine( pen, textBox_Value.Right, 0, textBox_Value.Right + 1, 0 );
-            pen = new Pen( SystemColors.Window );
+            pen = SystemPens.Window;
             e.Graphics.DrawLine( pen, textBox_Value.Right, 1, textBox_Value.Right, textBox_Value.Bottom );
             e.Graphics.DrawLine( pen, textBox_Value.Right + 1, 0, textBox_Value.Right + 1, textBox_Value.Bottom );
         }

@@ -135,13 +135,16 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
             set {
                 if (bgimage==null) return;
                 // The image is copied so that turning white transparent leaves the caller's image
-                // untouched; the bounds only grow to fit it and never shrink.
+                // untouched; the bounds only grow to fit it and never shrink. The copy shown
+                // before is released once replaced.
+                Image old = bgimage.Image;
                 if (value!=null) {
                     Bitmap bmp = new Bitmap(value);
                     bmp.MakeTransparent(Color.White);
                     bgimage.Image=bmp;
                     bgimage.Bounds = Rectangle.Union(bgimage.Bounds, new Rectangle(0, 0, value.Width, value.Height));
                 } else bgimage.Image=null;
+                if (old!=null) old.Dispose();
             }
         }
         
@@ -171,6 +174,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
                 // handler is detached only after the clear.
                 bgimage.Controls.Clear();
                 bgimage.ControlRemoved-=new ControlEventHandler(bgimage_ControlRemoved);
+                BackgroundImage=null;
                 bgimage.Dispose();
             }
             basepanel.Controls.Clear();

@@ -162,9 +162,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			base.OnPaint(e);
 			if (!this.IsComboBoxUsed())
 			{
-				Pen p = new Pen(SystemColors.ControlDark);
+				Pen p = SystemPens.ControlDark;
 				e.Graphics.DrawLine(p, textBox_Value.Right, 0, textBox_Value.Right + 1, 0);
-				p = new Pen(SystemColors.Window);
+				p = SystemPens.Window;
 				e.Graphics.DrawLine(p, textBox_Value.Right, 1, textBox_Value.Right, textBox_Value.Bottom);
 				e.Graphics.DrawLine(p, textBox_Value.Right + 1, 0, textBox_Value.Right + 1, textBox_Value.Bottom);
 			}

@@ -92,11 +92,11 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
             // Draws a one-pixel dark top line and two window-colored columns just right of the
             // field, over the edge of the transparent field's border.
-            Pen pen = new Pen(SystemColors.ControlDark);
+            Pen pen = SystemPens.ControlDark;
             args.Graphics.DrawLine(pen,
                this.textBoxVectorField.Right, 0, this.textBoxVectorField.Right + 1, 0);
 
-            pen = new Pen(SystemColors.Window);
+            pen = SystemPens.Window;
             args.Graphics.DrawLine(pen,
                this.textBoxVectorField.Right, 1, this.textBoxVectorField.Right, this.textBoxVectorField.Bottom);
             args.Graphics.DrawLine(pen,
