@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ApplicationTestTests
 {
-	/// <summary>J1, J2: start, browse by category, select a test.</summary>
+	/// <summary>Start, browse by category, select a test.</summary>
 	public class BrowseTests
 	{
 		[Fact]

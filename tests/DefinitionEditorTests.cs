@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ApplicationTestTests
 {
-	/// <summary>J7, J8, J25, J28, J29 (and slip S10): the definition editor reached from the library.</summary>
+	/// <summary>The definition editor reached from the library.</summary>
 	public class DefinitionEditorTests
 	{
 		static void Select(Library lib, params string[] names)

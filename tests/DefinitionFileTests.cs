@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ApplicationTestTests
 {
-	/// <summary>J9-J12, J15: delete, import, export and properties from the library's context menu.</summary>
+	/// <summary>Delete, import, export and properties from the library's context menu.</summary>
 	public class DefinitionFileTests
 	{
 		/// <summary>Selects the named tests in the library list, in that order, and only those (the first alone becomes current).</summary>

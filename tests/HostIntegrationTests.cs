@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ApplicationTestTests
 {
-	/// <summary>J16, J23, J24, J26: the host's menu bar, layout calls, temporary unlock, operator-mode lock.</summary>
+	/// <summary>The host's menu bar, layout calls, temporary unlock, operator-mode lock.</summary>
 	public class HostIntegrationTests
 	{
 		/// <summary>The items of a menu of the example's menu bar.</summary>

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ApplicationTestTests
 {
-	/// <summary>J3-J6: the category and target-model dialog, the keyword filter, the Find dialog, the icon views.</summary>
+	/// <summary>The category and target-model dialog, the keyword filter, the Find dialog, the icon views.</summary>
 	public class LibraryToolsTests
 	{
 		static T Named<T>(Control root, string name) where T : Control

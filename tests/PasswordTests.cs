@@ -16,7 +16,7 @@ using Xunit;
 
 namespace ApplicationTestTests
 {
-	/// <summary>J13, J14: password setting, prompt and unlock; read-only.</summary>
+	/// <summary>Password setting, prompt and unlock; read-only.</summary>
 	public class PasswordTests
 	{
 		#region Helpers

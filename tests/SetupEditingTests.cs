@@ -15,7 +15,7 @@ using Xunit;
 
 namespace ApplicationTestTests
 {
-	/// <summary>J17-J22, J27: the setup editor: title, test information, parameters of every kind, outputs.</summary>
+	/// <summary>The setup editor: title, test information, parameters of every kind, outputs.</summary>
 	public class SetupEditingTests
 	{
 		#region Helpers
