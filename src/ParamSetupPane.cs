@@ -26,30 +26,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
 
         public ISetupParamEditor this[int index] { get { return controls[index] as ISetupParamEditor; } }
 
-        /// <summary>
-        /// Handlers are combined with a compare-exchange loop so concurrent add or remove calls
-        /// cannot overwrite each other; the loop retries until the field still held the value it
-        /// read.
-        /// </summary>
         public event SetupParamEditorEventHandler ValueChanged {
-            add {
-                SetupParamEditorEventHandler current = valueChanged;
-                SetupParamEditorEventHandler h;
-                do {
-                    h = current;
-                    SetupParamEditorEventHandler h2 = (SetupParamEditorEventHandler)Delegate.Combine(h, value);
-                    current = System.Threading.Interlocked.CompareExchange<SetupParamEditorEventHandler>(ref valueChanged, h2, h);
-                } while ((object)current != (object)h);
-            }
-            remove {
-                SetupParamEditorEventHandler current = valueChanged;
-                SetupParamEditorEventHandler h;
-                do {
-                    h = current;
-                    SetupParamEditorEventHandler h2 = (SetupParamEditorEventHandler)Delegate.Remove(h, value);
-                    current = System.Threading.Interlocked.CompareExchange<SetupParamEditorEventHandler>(ref valueChanged, h2, h);
-                } while ((object)current != (object)h);
-            } 
+            add { valueChanged += value; }
+            remove { valueChanged -= value; }
         }
 
         protected void OnValueChanged(SetupParamEditorEventArgs target) {
@@ -57,24 +36,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
         }
 
         public event SetupParamEditorEventHandler LostFocus {
-            add {
-                SetupParamEditorEventHandler current = lostFocus;
-                SetupParamEditorEventHandler h;
-                do {
-                    h = current;
-                    SetupParamEditorEventHandler h2 = (SetupParamEditorEventHandler)Delegate.Combine(h, value);
-                    current = System.Threading.Interlocked.CompareExchange<SetupParamEditorEventHandler>(ref lostFocus, h2, h);
-                } while ((object)current != (object)h);
-            }
-            remove {
-                SetupParamEditorEventHandler current = lostFocus;
-                SetupParamEditorEventHandler h;
-                do {
-                    h = current;
-                    SetupParamEditorEventHandler h2 = (SetupParamEditorEventHandler)Delegate.Remove(h, value);
-                    current = System.Threading.Interlocked.CompareExchange<SetupParamEditorEventHandler>(ref lostFocus, h2, h);
-                } while ((object)current != (object)h);
-            }
+            add { lostFocus += value; }
+            remove { lostFocus -= value; }
         }
         
         protected void OnLostFocus(SetupParamEditorEventArgs target) {

@@ -46,39 +46,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
         #region ITestDefinitionFolderPathUI メンバ
 
         public event System.EventHandler ExportPathNameChanged {
-            add { 
-                EventHandler handler = _exportPathNameChangedHandler, 
-                            snapshot;
-
-                // Lock-free subscribe: the combined delegate is published only if the field has
-                // not changed since the snapshot was taken, otherwise the loop retries.
-                do {
-                    snapshot = handler;
-                    EventHandler newHandler = (EventHandler)Delegate.Combine(
-                                snapshot, value);
-
-                    handler = System.Threading.Interlocked.
-                        CompareExchange<EventHandler>(
-                        ref _exportPathNameChangedHandler, newHandler, snapshot);
-                }
-                while(handler != snapshot); 
-            }
-            // Lock-free unsubscribe, with the same compare-and-retry loop as add.
-            remove { 
-                           EventHandler handler = _exportPathNameChangedHandler, 
-                            snapshot;
-
-                do {
-                    snapshot = handler;
-                    EventHandler newHandler = (EventHandler)Delegate.Remove(
-                                snapshot, value);
-
-                    handler = System.Threading.Interlocked.
-                        CompareExchange<EventHandler>(
-                        ref _exportPathNameChangedHandler, newHandler, snapshot);
-                }
-                while(handler != snapshot); 
-            }
+            add { _exportPathNameChangedHandler += value; }
+            remove { _exportPathNameChangedHandler -= value; }
         }
 
         public string ExportPathName {
