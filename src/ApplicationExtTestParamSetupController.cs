@@ -39,7 +39,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 					ISetupParamEditor editor = providers.GetEditor(parameter);
 					if(editor != null)
 					{
-						((ISetupParamEditorCollection)gui).Add(editor);
+						gui.Add(editor);
 					}
 				}
 			}

@@ -38,10 +38,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				provider.SetItemizer(itemizer);
 			}
 			gui.SetItemizer(itemizer);
-			// Every editor in gui must implement IItemizing, or the cast throws.
 			foreach (ISetupParamEditor item in gui )
 			{
-				((IItemizing)item).SetItemizer(itemizer);
+				item.SetItemizer(itemizer);
 			}
 		}
 		public void SetMessenger(IMessenger messenger)
@@ -53,7 +52,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			gui.SetMessenger(messenger);
 			foreach (ISetupParamEditor item in gui )
 			{
-				((IMessaging)item).SetMessenger(messenger);
+				item.SetMessenger(messenger);
 			}
 		}
 		

@@ -98,12 +98,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
         private void button_Close_Click(object sender, System.EventArgs e) {
             base.Hide();
         }
-        /// <summary>
-        /// The cast throws if ExtTestParamSetupPane does not implement IParamSetupUI.
-        /// </summary>
         public IParamSetupUI ExtTestParamSetupUI {
             get {
-                return (IParamSetupUI)this.extTestParamSetupPane;
+                return this.extTestParamSetupPane;
             }
         }
 	}

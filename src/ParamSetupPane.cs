@@ -53,8 +53,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
             argEditor.ValueChanged += new SetupParamEditorEventHandler(field_ValueChanged);
             argEditor.GotFocus += new SetupParamEditorEventHandler(field_GotFocus);
             argEditor.LostFocus += new SetupParamEditorEventHandler(field_LostFocus);
-            ((IItemizing)argEditor).SetItemizer(itemizer);
-            ((IMessaging)argEditor).SetMessenger(messenger);
+            argEditor.SetItemizer(itemizer);
+            argEditor.SetMessenger(messenger);
             controls.Add(argEditor.Control);
             // Moving the new control to child index 0 puts it at the front of the collection, so
             // the most recently added editor sits at index 0 and the first added at the end.

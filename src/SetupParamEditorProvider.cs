@@ -41,10 +41,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			// positioned.
 			editor.Description = parameter.Description;
 
-			// The casts require every editor to implement IItemizing and IMessaging; without them
-			// this throws.
-			if (this.itemizer  != null) ((IItemizing)editor).SetItemizer(this.itemizer);
-			if (this.messenger != null) ((IMessaging)editor).SetMessenger(this.messenger);
+			if (this.itemizer  != null) editor.SetItemizer(this.itemizer);
+			if (this.messenger != null) editor.SetMessenger(this.messenger);
 			IParameterAlignment alignment = parameter.Alignment;
 
 			// Layout values are truncated toward zero, so 12.7 becomes 12.
