@@ -9,7 +9,7 @@ using Agilent.B1500.Profile;
 
 namespace Agilent.B1500.Test.Operation.ApplicationTest {
     /// <summary>
-    /// Lays editors out in a grid of numberOfRow slots across the panel, two divisions per slot,
+    /// Lays editors out in a grid of cellsPerRow slots across the panel, two divisions per slot,
     /// and routes Cut, Copy and Paste to the focused editor.
     /// </summary>
     public class DUTParamSetupPane : ParamSetupPane, IEditMenu {
@@ -23,7 +23,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
         private EditMenuChangeRequestEventHandler editMenuChangeRequest;
         private MenuStateList stateList = new MenuStateList();
         private int numberOfDivision = 6;
-        private int numberOfRow = 3;
+        private int cellsPerRow = 3;
 
         public DUTParamSetupPane() {
             InitializeComponent();
@@ -98,7 +98,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
             } else {
                 numberOfDivision = 2;
             }
-            numberOfRow = numberOfDivision / 2;
+            cellsPerRow = numberOfDivision / 2;
 
             editor.Width = DUTParamSetupPane.FieldWidth;
 
@@ -106,11 +106,11 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
             // At the start of a grid row only that row is searched; in the middle of a row the
             // search can run on into the next row. Example: with 3 slots and cellNumber 4,
             // remainder 1 gives 5 cells to try.
-            int remainder = cellNumber % numberOfRow;
+            int remainder = cellNumber % cellsPerRow;
             if (remainder == 0) {
-                count = numberOfRow;
+                count = cellsPerRow;
             } else {
-                count = (numberOfRow * 2 - remainder);
+                count = (cellsPerRow * 2 - remainder);
             }
             for (int i = 0; i < count; i++) {
                 editor.Location = GetEditorLocation(this.cellNumber, editor.Width);
@@ -123,7 +123,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
                     // with a location set.
                     if (i < (count - 1)) {
                         this.cellNumber++;
-                        if ((this.cellNumber % numberOfRow) == 0) {
+                        if ((this.cellNumber % cellsPerRow) == 0) {
                             xPivot = 0;
                         }
                     }
@@ -131,29 +131,23 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
             }
             this.cellNumber++;
             // xPivot returns to 0 at each new row, because the left edge of that row is free.
-            this.xPivot = ((this.cellNumber % numberOfRow) == 0) ? 0 : editor.Location.X + editor.Width;
+            this.xPivot = ((this.cellNumber % cellsPerRow) == 0) ? 0 : editor.Location.X + editor.Width;
         }
 
-        private Point GetEditorLocation(int count, int editorWidth) {
-            int rowNum = 0;
-            int columnNum = 0;
-            int xLocation = 0;
-            int yLocation = 0;
-
-            // rowNum is the slot index across one line of the grid, despite its name. With 6
-            // divisions and 3 slots, slots 0, 1 and 2 start at divisions 1, 3 and 5.
-            rowNum = count % this.numberOfRow; // 0, 1, 2, - - - 
-            columnNum = (rowNum * (numberOfDivision / numberOfRow)) + 1;
+        private Point GetEditorLocation(int cell, int editorWidth) {
+            // With 6 divisions and 3 slots, slots 0, 1 and 2 start at divisions 1, 3 and 5.
+            int slot = cell % this.cellsPerRow; // 0, 1, 2, - - - 
+            int division = (slot * (numberOfDivision / cellsPerRow)) + 1;
 
             // Example: width 608 with 6 divisions gives 98 pixels each, so slot 1 starts at x =
             // 294. The 15 pixels are left out of the width before dividing.
-            xLocation = ((this.Control.Width - 15) / numberOfDivision) * columnNum;
+            int xLocation = ((this.Control.Width - 15) / numberOfDivision) * division;
             // An editor wider than 100 pixels is moved left by the extra width, so its right edge
             // stays where a standard field's would be.
             xLocation = xLocation - ((editorWidth - DUTParamSetupPane.FieldWidth));
-            // Grid lines are 32 pixels apart with a 2-pixel top margin; count / numberOfRow is the
+            // Grid lines are 32 pixels apart with a 2-pixel top margin; cell / cellsPerRow is the
             // grid line number.
-            yLocation = DUTParamSetupPane.VerticalDistance * (count / numberOfRow) + 2;
+            int yLocation = DUTParamSetupPane.VerticalDistance * (cell / cellsPerRow) + 2;
 
             return new Point(xLocation, yLocation);
         }

@@ -6,7 +6,7 @@ using Agilent.B1500.Test.Creation.ApplicationTest.Design;
 
 namespace Agilent.B1500.Test.Operation.ApplicationTest {
 	/// <summary>
-	/// Lays numeric parameter editors out in an even number of columns that follows the pane width,
+	/// Lays parameter editors out in an even number of columns that follows the pane width,
 	/// and shows the focused editor's description in the bottom label.
 	/// </summary>
 	public class ExtTestParamSetupPane : ParamSetupPane {
@@ -16,7 +16,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
 		private int cellNumber;
 		private int xPivot;
 		private int numberOfDivision = 6;
-		private int numberOfRow = 3;
+		private int cellsPerRow = 3;
 
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label label_Description;
@@ -70,13 +70,13 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
 			} else {
 				numberOfDivision = 2;
 			}
-			numberOfRow = numberOfDivision / 2;
+			cellsPerRow = numberOfDivision / 2;
 
 			editor.Width = FieldWidth;
 			int maxLoop = 0;
-			int x = cellNumber % numberOfRow;
-			if( x ==0) maxLoop = numberOfRow;
-			else maxLoop = numberOfRow * 2 - x;
+			int remainder = cellNumber % cellsPerRow;
+			if( remainder ==0) maxLoop = cellsPerRow;
+			else maxLoop = cellsPerRow * 2 - remainder;
 
 			// Moves on cell by cell while the candidate cell would start left of the previous
 			// editor's right edge, so a wide editor is never overlapped. The search stays within
@@ -88,27 +88,26 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
 				if( i < maxLoop - 1) {
 					++cellNumber;
 					// A new row has no left neighbour, so the pivot is cleared.
-					if( (cellNumber % numberOfRow) == 0) xPivot = 0;
+					if( (cellNumber % cellsPerRow) == 0) xPivot = 0;
 				}
 			}
 
 			++cellNumber;
 			// The pivot is the right edge of the editor just placed, or 0 when the next cell
 			// begins a row.
-			xPivot = (cellNumber % numberOfRow == 0) ? 0 : editor.Location.X + editor.Width;
+			xPivot = (cellNumber % cellsPerRow == 0) ? 0 : editor.Location.X + editor.Width;
 		}
 
-		private Point GetEditorLocation(int count, int editorWidth) {
-			int Y, leftX, rightX;
+		private Point GetEditorLocation(int cell, int editorWidth) {
 			// Each cell spans two divisions and the editor starts at the odd one. For width 677:
 			// 662 / 6 = 110, so the columns sit at x = 110, 330 and 550, and the rows at y = 2,
 			// 34, 66 and so on.
-			Y = (Control.Width - 15) / numberOfDivision;
-			leftX = Y * (count % numberOfRow * (numberOfDivision / numberOfRow) + 1);
+			int divisionWidth = (Control.Width - 15) / numberOfDivision;
+			int cellX = divisionWidth * (cell % cellsPerRow * (numberOfDivision / cellsPerRow) + 1);
 			// Editors wider than a field are shifted left by the extra width.
-			rightX = leftX - (editorWidth - FieldWidth);
-			int posY = ExtTestParamSetupPane.VerticalDistance * (count / numberOfRow) + 2;
-			return new Point (rightX, posY);
+			int x = cellX - (editorWidth - FieldWidth);
+			int posY = ExtTestParamSetupPane.VerticalDistance * (cell / cellsPerRow) + 2;
+			return new Point (x, posY);
 		}
 
 		private void basepanel_Scroll(object sender, ScrollEventArgs e) {
