@@ -205,7 +205,6 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			this.labelModleName.Text = "";
 			this.labelCategoryName.Text = "";
 			this.textBoxInfo.Text = "";
-			string strInformationN = e.Item.Description;
 			
 			try
 			{
@@ -218,21 +217,21 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 							string[] targetModels = categorized[i].Profile.TargetModels;
 							// The target models are joined with ", ", e.g. {"A", "B", "C"} gives
 							// "A, B, C"; an empty array leaves the label empty.
-							string strDSO8_DCA0 = "";
+							string modelNames = "";
 
-							for (int nnn=0; nnn < targetModels.Length; nnn++)
+							for (int j=0; j < targetModels.Length; j++)
 							{
-								if ((nnn != targetModels.Length - 1))
+								if ((j != targetModels.Length - 1))
 								{
-									strDSO8_DCA0 += targetModels[nnn] + ", ";
+									modelNames += targetModels[j] + ", ";
 								}
 
 								else
 								{
-									strDSO8_DCA0 += targetModels[nnn];
+									modelNames += targetModels[j];
 								}
 							}
-							this.labelModleName.Text = strDSO8_DCA0;
+							this.labelModleName.Text = modelNames;
 							this.labelCategoryName.Text = categorized[i].Profile.Categories.ToString();
 
 							// The description goes through the language filter, and the text it
@@ -259,9 +258,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		{
             if (checkBox_RegularExpression.Checked)
             {
-                string[] temp = new string[1];
-                temp[0] = this.searchBox.Text;
-                this.itemSelector.FilterTest(temp);
+                this.itemSelector.FilterTest(new string[] { this.searchBox.Text });
 		    }
 			else
 			{
@@ -341,9 +338,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				CheckBox theBox = (CheckBox)sender;
 				if (theBox.Checked)
 				{
-					string[] temp = new string[1];
-					temp[0] = this.searchBox.Text;
-					this.itemSelector.FilterTest(temp);
+					this.itemSelector.FilterTest(new string[] { this.searchBox.Text });
 				}
 				else 
 				{

@@ -26,23 +26,19 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
         private static void Bind(IParameterSet parameters, IParamSetupUI gui, SetupParamEditorProviderCollection providers)
         {
-            int indexN;
-            int countN;
-            IParameter curParamN;
-
-            for (indexN = 0, countN = parameters.Count; indexN < countN; indexN = indexN + 1)
+            for (int index = 0, count = parameters.Count; index < count; index = index + 1)
             {
-                curParamN = parameters[indexN];
+                IParameter parameter = parameters[index];
 
                 // Optional parameters never get an editor, and a parameter whose provider returns
                 // null is skipped.
-                if (!curParamN.Alignment.Optional)
+                if (!parameter.Alignment.Optional)
                 {
-                    ISetupParamEditor curEditorN = providers.GetEditor(curParamN);
+                    ISetupParamEditor editor = providers.GetEditor(parameter);
 
-                    if (curEditorN != null)
+                    if (editor != null)
                     {
-                        gui.Add(curEditorN);
+                        gui.Add(editor);
                     }
                 }
             }

@@ -79,8 +79,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
 			if (password != profile.Password)
 			{
-				string message0 = this.resources.GetString("ApplicationTestPasswordInputError.NlsMessage");
-				this.messageDialog.Notify(message0);
+				this.messageDialog.Notify(this.resources.GetString("ApplicationTestPasswordInputError.NlsMessage"));
 
 				this.passwordTextBox.Text = string.Empty;
 				this.passwordTextBox.Focus();

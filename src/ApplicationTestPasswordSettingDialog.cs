@@ -147,8 +147,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				if (this.oldPassword != profile.Password)			// 正規の比較
 				{
 					// 自前でダイアログを表示
-					string message0 = this.resources.GetString("ApplicationTestPasswordSettingOldPasswordError.NlsMessage");
-					this.messageDialog.Notify(message0);
+					this.messageDialog.Notify(this.resources.GetString("ApplicationTestPasswordSettingOldPasswordError.NlsMessage"));
 					return (false);
 
 				}
@@ -157,8 +156,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			if (this.newPassword != this.newPassword2)
 			{
 				// 自前でダイアログを表示
-				string message0 = this.resources.GetString("ApplicationTestPasswordSettingNewPasswordError.NlsMessage");
-				this.messageDialog.Notify(message0);
+				this.messageDialog.Notify(this.resources.GetString("ApplicationTestPasswordSettingNewPasswordError.NlsMessage"));
 				return (false);
 			}
 
@@ -276,8 +274,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		/// <param name="e"></param>
 		private void NewPasswordTextBox_TextChanged(object sender, EventArgs e)
 		{
-			int passWordStrength = 0;
-			passWordStrength = UserAccountControl.JudgePasswordStrength(this.newPasswordTextBox.Text);
+			int passWordStrength = UserAccountControl.JudgePasswordStrength(this.newPasswordTextBox.Text);
 
 			switch (passWordStrength)
 			{

@@ -29,18 +29,18 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest {
 			// For a non-numeric parameter Create returns null rather than throwing.
 			if(param == null) return null;
 
-			NumericSetupParamEditor upi = new NumericSetupParamEditor(param.Name);
+			NumericSetupParamEditor editor = new NumericSetupParamEditor(param.Name);
 
             NumericSetupParamProxy proxy = new NumericSetupParamProxy(param);
 
-			upi.Proxy = proxy.Proxy;
+			editor.Proxy = proxy.Proxy;
 
             // A keypad reaches only editors created after SetKeypad is called.
             if (keypad != null) {
-                upi.SetKeypad( keypad );
+                editor.SetKeypad( keypad );
             }
 
-			return Preset(upi, param);
+			return Preset(editor, param);
 		}
 
         public void SetKeypad( NumericKeyPad keypad ) {

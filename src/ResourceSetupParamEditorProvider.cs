@@ -25,17 +25,17 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		{
 			// Create repeats the type check, so a direct call with a parameter of another type
 			// returns null instead of throwing.
-			Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface.IResourceParameter dcParameter = parameter as Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface.IResourceParameter;
-			if (dcParameter == null) return null;
+			Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface.IResourceParameter resourceParameter = parameter as Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface.IResourceParameter;
+			if (resourceParameter == null) return null;
 
-			ResourceSetupParamEditor editor = new ResourceSetupParamEditor(dcParameter.Name);
-			ResourceSetupParamProxy dataSource = new ResourceSetupParamProxy(dcParameter);
+			ResourceSetupParamEditor editor = new ResourceSetupParamEditor(resourceParameter.Name);
+			ResourceSetupParamProxy dataSource = new ResourceSetupParamProxy(resourceParameter);
 
 			// The editor reads and writes through the proxy's delegates, so edits go straight to
 			// the parameter.
 			editor.Proxy = dataSource.Proxy;
 
-			return Preset(editor, dcParameter);
+			return Preset(editor, resourceParameter);
 		}
 
 		#endregion

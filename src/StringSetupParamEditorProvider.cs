@@ -22,18 +22,18 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
 		public override ISetupParamEditor Create(IParameter parameter)
 		{
-			IStringParameter dcParameter = parameter as IStringParameter;
-			if (dcParameter == null) return null;
+			IStringParameter stringParameter = parameter as IStringParameter;
+			if (stringParameter == null) return null;
 
-			StringSetupParamEditor editor = new StringSetupParamEditor(dcParameter.Name);
-			StringSetupParamProxy dataSource = new StringSetupParamProxy(dcParameter);
+			StringSetupParamEditor editor = new StringSetupParamEditor(stringParameter.Name);
+			StringSetupParamProxy dataSource = new StringSetupParamProxy(stringParameter);
 
 			// A parameter with candidate values gets the combo box, otherwise the text box. This
 			// must happen before the proxy is set, because the proxy goes to the active field.
 			editor.IsSelectionField = dataSource.GetCandidates().Length > 0;
 			editor.Proxy = dataSource.Proxy;
 
-			return Preset(editor, dcParameter);
+			return Preset(editor, stringParameter);
 		}
 
 		#endregion

@@ -18,16 +18,16 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		// Override.
 		public override ISetupParamEditor Create(IParameter parameter)
 		{
-			ITerminalParameter ptr = parameter as ITerminalParameter;
+			ITerminalParameter terminalParameter = parameter as ITerminalParameter;
 			// Returns null for non-terminal parameters; Test screens these out first.
-			if (ptr == null)
+			if (terminalParameter == null)
 				return null;
-			TerminalSetupParamEditor ret = new TerminalSetupParamEditor(ptr.Name);
-			TerminalSetupParamProxy proxy = new TerminalSetupParamProxy(ptr);
-			ret.Proxy = proxy.Proxy;
+			TerminalSetupParamEditor editor = new TerminalSetupParamEditor(terminalParameter.Name);
+			TerminalSetupParamProxy proxy = new TerminalSetupParamProxy(terminalParameter);
+			editor.Proxy = proxy.Proxy;
 			// Preset is applied last, after the proxy is attached, so the returned editor is
 			// already linked to the parameter.
-			return Preset(ret, ptr);
+			return Preset(editor, terminalParameter);
 		}
 	}
 }

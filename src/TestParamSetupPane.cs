@@ -163,43 +163,43 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			
 			for (int i = 0; i < count; i++)
 			{
-				System.Windows.Forms.Control tmpStyle = this.controls[i];
+				System.Windows.Forms.Control control = this.controls[i];
 
-				if (tmpStyle is NumericSetupParamEditor)
+				if (control is NumericSetupParamEditor)
 				{
-					NumericSetupParamEditor controIS = tmpStyle as NumericSetupParamEditor;
-					controIS.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
+					NumericSetupParamEditor editor = control as NumericSetupParamEditor;
+					editor.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-				if (tmpStyle is ResourceSetupParamEditor)
+				if (control is ResourceSetupParamEditor)
 				{
-					ResourceSetupParamEditor controIS = tmpStyle as ResourceSetupParamEditor;
-					controIS.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
+					ResourceSetupParamEditor editor = control as ResourceSetupParamEditor;
+					editor.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-				if (tmpStyle is StringSetupParamEditor)
+				if (control is StringSetupParamEditor)
 				{
-					StringSetupParamEditor controIS = tmpStyle as StringSetupParamEditor;
-					controIS.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
+					StringSetupParamEditor editor = control as StringSetupParamEditor;
+					editor.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-				if (tmpStyle is TerminalSetupParamEditor)
+				if (control is TerminalSetupParamEditor)
 				{
-					TerminalSetupParamEditor controIS = tmpStyle as TerminalSetupParamEditor;
-					controIS.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
+					TerminalSetupParamEditor editor = control as TerminalSetupParamEditor;
+					editor.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-				if (tmpStyle is VectorSetupParamEditor)
+				if (control is VectorSetupParamEditor)
 				{
-					VectorSetupParamEditor controIS = tmpStyle as VectorSetupParamEditor;
-					controIS.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
+					VectorSetupParamEditor editor = control as VectorSetupParamEditor;
+					editor.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-                if (tmpStyle is ALWaveformSetupParamEditor)
+                if (control is ALWaveformSetupParamEditor)
                 {
-                    ALWaveformSetupParamEditor controIS = tmpStyle as ALWaveformSetupParamEditor;
-                    controIS.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
-                    controIS.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
+                    ALWaveformSetupParamEditor editor = control as ALWaveformSetupParamEditor;
+                    editor.GotFocus += new SetupParamEditorEventHandler(editor_GotFocus);
+                    editor.LostFocus += new SetupParamEditorEventHandler(editor_LostFocus);
                 }
 			}
 		}
@@ -226,69 +226,69 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			
 			for (int i = 0; i < count; i++)
 			{
-				System.Windows.Forms.Control tmpStyle = this.controls[i];
+				System.Windows.Forms.Control control = this.controls[i];
 
-				if (tmpStyle is NumericSetupParamEditor)
+				if (control is NumericSetupParamEditor)
 				{
-					NumericSetupParamEditor controIS = tmpStyle as NumericSetupParamEditor;
+					NumericSetupParamEditor editor = control as NumericSetupParamEditor;
 					// Only the editor holding focus can be showing its description, so only that
 					// tooltip is hidden.
-					if (tmpStyle.ContainsFocus)
+					if (control.ContainsFocus)
 					{
-						toolTip1.Hide(controIS);
+						toolTip1.Hide(editor);
 					}
-					controIS.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
+					editor.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-				if (tmpStyle is ResourceSetupParamEditor)
+				if (control is ResourceSetupParamEditor)
 				{
-					ResourceSetupParamEditor controIS = tmpStyle as ResourceSetupParamEditor;
-					if (tmpStyle.ContainsFocus)
+					ResourceSetupParamEditor editor = control as ResourceSetupParamEditor;
+					if (control.ContainsFocus)
 					{
-						toolTip1.Hide(controIS);
+						toolTip1.Hide(editor);
 					}
-					controIS.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
+					editor.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-				if (tmpStyle is StringSetupParamEditor)
+				if (control is StringSetupParamEditor)
 				{
-					StringSetupParamEditor controIS = tmpStyle as StringSetupParamEditor;
-					if (tmpStyle.ContainsFocus)
+					StringSetupParamEditor editor = control as StringSetupParamEditor;
+					if (control.ContainsFocus)
 					{
-						toolTip1.Hide(controIS);
+						toolTip1.Hide(editor);
 					}
-					controIS.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
+					editor.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-				if (tmpStyle is TerminalSetupParamEditor)
+				if (control is TerminalSetupParamEditor)
 				{
-					TerminalSetupParamEditor controIS = tmpStyle as TerminalSetupParamEditor;
-					if (tmpStyle.ContainsFocus)
+					TerminalSetupParamEditor editor = control as TerminalSetupParamEditor;
+					if (control.ContainsFocus)
 					{
-						toolTip1.Hide(controIS);
+						toolTip1.Hide(editor);
 					}
-					controIS.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
+					editor.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-				if (tmpStyle is VectorSetupParamEditor)
+				if (control is VectorSetupParamEditor)
 				{
-					VectorSetupParamEditor controIS = tmpStyle as VectorSetupParamEditor;
-					if (tmpStyle.ContainsFocus)
+					VectorSetupParamEditor editor = control as VectorSetupParamEditor;
+					if (control.ContainsFocus)
 					{
-						toolTip1.Hide(controIS);
+						toolTip1.Hide(editor);
 					}
-					controIS.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
-					controIS.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
+					editor.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
+					editor.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
 				}
-                if (tmpStyle is ALWaveformSetupParamEditor)
+                if (control is ALWaveformSetupParamEditor)
                 {
-                    ALWaveformSetupParamEditor controIS = tmpStyle as ALWaveformSetupParamEditor;
-                    if (tmpStyle.ContainsFocus)
+                    ALWaveformSetupParamEditor editor = control as ALWaveformSetupParamEditor;
+                    if (control.ContainsFocus)
                     {
-                        toolTip1.Hide(controIS);
+                        toolTip1.Hide(editor);
                     }
-                    controIS.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
-                    controIS.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
+                    editor.GotFocus -= new SetupParamEditorEventHandler(editor_GotFocus);
+                    editor.LostFocus -= new SetupParamEditorEventHandler(editor_LostFocus);
                 }
 			}
 		}
