@@ -183,9 +183,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			this.testSetupProvider = new ApplicationTestSetupEditProvider();
 			//
 			this.testBrowser = new ApplicationTestBrowser(testCatalog, argUI.CategorySelectorUI, argUI.TestSelectorUI);
-			testBrowser.	TestSelected += new ApplicationTestOperationEventHandler(testBrowser_TestSelected);
-			testBrowser.	CategoryListChanged += new EventHandler(testBrowser_CategoryListChanged);
-			testBrowser.	TestListChanged += new EventHandler(testBrowser_TestListChanged);
+			testBrowser.TestSelected += new ApplicationTestOperationEventHandler(testBrowser_TestSelected);
+			testBrowser.CategoryListChanged += new EventHandler(testBrowser_CategoryListChanged);
+			testBrowser.TestListChanged += new EventHandler(testBrowser_TestListChanged);
 			//
 			argUI.CategoryBannerClick += new EventHandler(argUI_CategoryBannerClick);
 			argUI.OpenNewTestRequested += new EventHandler(argUI_OpenNewTestRequested);
@@ -498,18 +498,18 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		/// <param name="dsc">selected target</param>
 		public void PasswordSetting (IApplicationTestDescriptor dsc) {
 			if (dsc != null) {
-				IApplicationTestDefinition ipt = testFixture.RecallDefinition(dsc);
+				IApplicationTestDefinition definition = testFixture.RecallDefinition(dsc);
 				//
 				passwordSettingController.SetOverwrite(UserAccountControl.IsAdministratorClass);
 				//
-				if (passwordSettingController.ShowGuiAsModal(ipt.Profile)) {
+				if (passwordSettingController.ShowGuiAsModal(definition.Profile)) {
 					Cursor old = Cursor.Current;
 					try {
 						Cursor.Current = Cursors.WaitCursor;
 						// The new password is stored, and the list refreshed, only when the dialog
 						// was confirmed.
-						ipt.Profile.Password = passwordSettingForm.GetValueNewPassword();
-						testFixture.StoreDefinition(ipt);
+						definition.Profile.Password = passwordSettingForm.GetValueNewPassword();
+						testFixture.StoreDefinition(definition);
 						testBrowser.UpdateCategoryList();
 					} catch (NlsException exception) {
 						messenger.Notify(exception);
@@ -528,15 +528,15 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			// Tests without a password are ignored. Administrator-class users clear the password
 			// without a prompt; other users must enter it first.
 			if (dsc != null && dsc.Profile.Password != string.Empty) {
-				IApplicationTestDefinition ipt = testFixture.RecallDefinition(dsc);
+				IApplicationTestDefinition definition = testFixture.RecallDefinition(dsc);
 				//
 				if ( ! UserAccountControl.IsAdministratorClass) {
 					if (passwordInputController.ShowGuiAsModal(dsc)) {
 						Cursor old = Cursor.Current;
 						try {
 							Cursor.Current = Cursors.WaitCursor;
-							ipt.Profile.Password = string.Empty;
-							testFixture.StoreDefinition(ipt);
+							definition.Profile.Password = string.Empty;
+							testFixture.StoreDefinition(definition);
 							testBrowser.UpdateCategoryList();
 						} catch (NlsException exception) {
 							messenger.Notify(exception);
@@ -550,8 +550,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 					Cursor old = Cursor.Current;
 					try {
 						Cursor.Current = Cursors.WaitCursor;
-						ipt.Profile.Password = string.Empty;
-						testFixture.StoreDefinition(ipt);
+						definition.Profile.Password = string.Empty;
+						testFixture.StoreDefinition(definition);
 						testBrowser.UpdateCategoryList();
 					} catch (NlsException exception) {
 						messenger.Notify(exception);
@@ -571,10 +571,10 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				Cursor old = Cursor.Current;
 				try {
 					Cursor.Current = Cursors.WaitCursor;
-					IApplicationTestDefinition ipt = testFixture.RecallDefinition(dsc);
+					IApplicationTestDefinition definition = testFixture.RecallDefinition(dsc);
 					// Each request toggles the read-only flag rather than setting it.
-					ipt.Profile.ReadOnly = !ipt.Profile.ReadOnly;
-					testFixture.StoreDefinition(ipt);
+					definition.Profile.ReadOnly = !definition.Profile.ReadOnly;
+					testFixture.StoreDefinition(definition);
 					testBrowser.UpdateCategoryList();
 				} catch (NlsException exception) {
 					messenger.Notify(exception);
@@ -639,8 +639,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 					// Deletion runs on a worker thread, while the progress dialog below keeps the
 					// UI modal. The deleting flag stops NavigateUser from changing the navigation
 					// panels while the list changes underneath it.
-					DeleteDefinitionsDelegate asyncImporter = new DeleteDefinitionsDelegate(DeleteDifinitions);
-					asyncImporter.BeginInvoke(indicator, targets, new AsyncCallback(ModifyDefinitionsCallback), asyncImporter);
+					DeleteDefinitionsDelegate asyncDeleter = new DeleteDefinitionsDelegate(DeleteDifinitions);
+					asyncDeleter.BeginInvoke(indicator, targets, new AsyncCallback(ModifyDefinitionsCallback), asyncDeleter);
 					// ShowDialog returns once the worker calls indicator.End. Only after that does
 					// the editor rebuild against the catalog with the items deleted.
 					indicator.ShowDialog(coordinatorUI.Control.ParentForm);
@@ -649,7 +649,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			}
 		}
 
-		private delegate void DeleteDefinitionsDelegate(IProgressIndicator indicator, ArrayList dsc);
+		private delegate void DeleteDefinitionsDelegate(IProgressIndicator indicator, ArrayList targets);
 		/// <summary>
 		/// Deletes each target, asking for the password of protected tests unless the user is
 		/// administrator class. A refused password skips only that test. Note that the progress
@@ -843,9 +843,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 					// Files set aside for retry, or reported as duplicates or transport failures,
 					// are not counted as imported. For example, with 5 files where file 2 was
 					// deferred, after the loop reaches i = 4 the display shows 5 - 1 = 4 of 5.
-					int processedFiles = retryPath.Count + duplicatePath.Count + transportPath.Count;
-					indicator.SetMessage((i + 1 - processedFiles) + " of " + n + " files are imported.");
-					indicator.SetValue((i + 1 - processedFiles));
+					int notImportedFiles = retryPath.Count + duplicatePath.Count + transportPath.Count;
+					indicator.SetMessage((i + 1 - notImportedFiles) + " of " + n + " files are imported.");
+					indicator.SetValue((i + 1 - notImportedFiles));
 				}
 	
 				// Retries and the error report are skipped after a user cancel. An abort through
@@ -932,9 +932,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 					}
 					// The count shown is the total minus everything still pending or failed. For
 					// example, 10 files with 2 unresolved and 1 duplicate left shows 7 of 10.
-					int processedFiles = unresolvedError.Count + duplicateError.Count + transportError.Count;
-					indicator.SetMessage((listCount - processedFiles) + " of " + listCount + " files are imported.");
-					indicator.SetValue((listCount - processedFiles));
+					int notImportedFiles = unresolvedError.Count + duplicateError.Count + transportError.Count;
+					indicator.SetMessage((listCount - notImportedFiles) + " of " + listCount + " files are imported.");
+					indicator.SetValue((listCount - notImportedFiles));
 					progress = true;
 				} catch (UnresolvedApplicationTestException exception) {
 					if (!dictUnresolved.ContainsKey(path)) {
@@ -980,7 +980,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			}
 		}
 
-		private delegate void ExportDefinitionsDelegate(IProgressIndicator indicator, ArrayList dsc, StringCollection paths);
+		private delegate void ExportDefinitionsDelegate(IProgressIndicator indicator, ArrayList targets, StringCollection paths);
 		private void ExportDefinitions(IProgressIndicator indicator, ArrayList targets, StringCollection paths) {
 			try {
 				int total = paths.Count;
@@ -1178,7 +1178,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 					categoryForm.TargetModelChanged += new EventHandler(ChangeTargetModels);
 					categoryForm.Owner = coordinatorUI.Control.ParentForm;
 					//Save target models
-					string[] Targets = set.TargetModels;
+					string[] savedTargetModels = set.TargetModels;
 					if (categoryForm.Preset().ShowDialog() == DialogResult.OK) {
 						IItemSelectorItem[] currents = categoryForm.GetCurrentItems();
 						// The checked items are taken to be in the same order as the categories in
@@ -1189,7 +1189,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 						testBrowser.UpdateCategoryList();
 					} else {
 						//Escape From edit filter of target model
-						set.TargetModels = Targets;
+						set.TargetModels = savedTargetModels;
 					}
 				}
 			}
@@ -1384,35 +1384,35 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			if (e.Targets.Count > 0) {//Select any Application Test
 
 				if (e.Targets.Count > 1) {//When multi targets
-					IApplicationTestDescriptor atad;
+					IApplicationTestDescriptor focusedTest;
 					// For a right-click the clicked item becomes the focused item, but only if it
 					// is part of the selection. Otherwise, and for a left-click, the first
 					// selected target is used.
 					if (selectItem != null) {//right-click
-						atad = (IApplicationTestDescriptor)selectItem.Descriptor;
-						if (e.Targets.IndexOf(atad) < 0)
-							atad = (IApplicationTestDescriptor)e.Targets[0];
+						focusedTest = (IApplicationTestDescriptor)selectItem.Descriptor;
+						if (e.Targets.IndexOf(focusedTest) < 0)
+							focusedTest = (IApplicationTestDescriptor)e.Targets[0];
 					} else
-						atad = (IApplicationTestDescriptor)e.Targets[0];//left-click
+						focusedTest = (IApplicationTestDescriptor)e.Targets[0];//left-click
 
 					for (int i = 0; i < e.Targets.Count; i++) {
-						List<long> tmpBytes = testFixture.GetFileSize((IApplicationTestDescriptor)e.Targets[i]);
-						List<long> tmpFiles = testFixture.GetChildrenFileSize((IApplicationTestDescriptor)e.Targets[i]);
-						sumBytes = sumBytes + tmpBytes[0] + tmpFiles[0];
-						sumFiles = sumFiles + tmpBytes[1] + tmpFiles[1];
+						List<long> ownSize = testFixture.GetFileSize((IApplicationTestDescriptor)e.Targets[i]);
+						List<long> childrenSize = testFixture.GetChildrenFileSize((IApplicationTestDescriptor)e.Targets[i]);
+						sumBytes = sumBytes + ownSize[0] + childrenSize[0];
+						sumFiles = sumFiles + ownSize[1] + childrenSize[1];
 					}
 
 					// One dialog is kept per focused test name, in separate maps for single and
 					// multiple selections. Reopening a request refreshes and re-shows the existing
 					// dialog instead of creating another.
-					if (multiPropertyDict.ContainsKey(atad.Name)) {//Check whether the dialog is exist or not
-						PropertyDialog pd = multiPropertyDict[atad.Name];//The dialog is open.
+					if (multiPropertyDict.ContainsKey(focusedTest.Name)) {//Check whether the dialog is exist or not
+						PropertyDialog pd = multiPropertyDict[focusedTest.Name];//The dialog is open.
 						pd.SetApplicationProperty(e.Targets.Count,//number of select
-							atad.Name,//focused item
+							focusedTest.Name,//focused item
 							PropertyDialog.Type.ApplicationTest,//Test type
 							sumBytes,//sum of byte
 							sumFiles,//sum of files
-							testFixture.GetLastWriteTime(atad),//focus item last update date
+							testFixture.GetLastWriteTime(focusedTest),//focus item last update date
 							"Application Test");//module insatnce name
 
 						//initial location
@@ -1429,11 +1429,11 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 					} else {//The dialog is not open.
 						PropertyDialog pd = new PropertyDialog();
 						pd.SetApplicationProperty(e.Targets.Count,//number of select
-							atad.Name,//focused item
+							focusedTest.Name,//focused item
 							PropertyDialog.Type.ApplicationTest,//Test type
 							sumBytes,//sum of byte
 							sumFiles,//sum of files
-							testFixture.GetLastWriteTime(atad),//focus item last update date
+							testFixture.GetLastWriteTime(focusedTest),//focus item last update date
 							"Application Test");//module insatnce name
 
 						//initial location
@@ -1445,26 +1445,26 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
 						// The dialog is added to the map before it is shown. A later request with
 						// the same name then finds and reuses it.
-						multiPropertyDict.Add(atad.Name, pd);
-						multiPropertyDict[atad.Name].Show();
+						multiPropertyDict.Add(focusedTest.Name, pd);
+						multiPropertyDict[focusedTest.Name].Show();
 					}
 
 				} else {//When single targets
 
-					IApplicationTestDescriptor atad = (IApplicationTestDescriptor)e.Targets[0];
-					List<long> tmpBytes = testFixture.GetFileSize(atad);
-					List<long> tmpFiles = testFixture.GetChildrenFileSize(atad);
-					sumBytes = tmpBytes[0] + tmpFiles[0];
-					sumFiles = tmpBytes[1] + tmpFiles[1];
+					IApplicationTestDescriptor focusedTest = (IApplicationTestDescriptor)e.Targets[0];
+					List<long> ownSize = testFixture.GetFileSize(focusedTest);
+					List<long> childrenSize = testFixture.GetChildrenFileSize(focusedTest);
+					sumBytes = ownSize[0] + childrenSize[0];
+					sumFiles = ownSize[1] + childrenSize[1];
 
-					if (singlePropertyDict.ContainsKey(atad.Name)) {//Check whether the dialog is exist or not
-						PropertyDialog pd = singlePropertyDict[atad.Name];//The dialog is open.
+					if (singlePropertyDict.ContainsKey(focusedTest.Name)) {//Check whether the dialog is exist or not
+						PropertyDialog pd = singlePropertyDict[focusedTest.Name];//The dialog is open.
 						pd.SetApplicationProperty(e.Targets.Count,//number of select
-							atad.Name,//focused item
+							focusedTest.Name,//focused item
 							PropertyDialog.Type.ApplicationTest,//Test type
 							sumBytes,//sum of byte
 							sumFiles,//sum of files
-							testFixture.GetLastWriteTime(atad),//focus item last update date
+							testFixture.GetLastWriteTime(focusedTest),//focus item last update date
 							"Application Test");//module insatnce name
 
 						//initial location
@@ -1481,11 +1481,11 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 					} else {//The dialog is not open.
 						PropertyDialog pd = new PropertyDialog();
 						pd.SetApplicationProperty(e.Targets.Count,//number of select
-							atad.Name,//focused item
+							focusedTest.Name,//focused item
 							PropertyDialog.Type.ApplicationTest,//Test type
 							sumBytes,//sum of byte
 							sumFiles,//sum of files
-							testFixture.GetLastWriteTime(atad),//focus item last update date
+							testFixture.GetLastWriteTime(focusedTest),//focus item last update date
 							"Application Test");//module insatnce name
 
 						//initial location
@@ -1495,8 +1495,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 								this.coordinatorUI.Control.ParentForm.Location.Y + this.coordinatorUI.Control.ParentForm.Height / 2 - pd.Height / 2);
 						}
 
-						singlePropertyDict.Add(atad.Name, pd);
-						singlePropertyDict[atad.Name].Show();
+						singlePropertyDict.Add(focusedTest.Name, pd);
+						singlePropertyDict[focusedTest.Name].Show();
 					}
 				}
 			}
