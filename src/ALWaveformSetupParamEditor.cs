@@ -65,8 +65,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		#endregion
 
 		/// <summary>
-		/// This hides the base Width, so callers going through ISetupParamEditor reach the base
-		/// setter and skip this layout.
+		/// This hides the base Width; callers going through ISetupParamEditor reach it too, as the
+		/// class implements that interface again.
 		/// </summary>
 		public new Int32 Width
 		{

@@ -29,8 +29,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				ApplicationTestPluginCategoryItem item =
 					new ApplicationTestPluginCategoryItem(cats[i]);
 
-				// Duplicates are judged by the item's Equals; a second equal category makes the
-				// whole set fail with ArgumentException rather than being skipped.
+				// Contains compares items by reference, so a freshly built item is never found and
+				// the ArgumentException is not reached.
 				if (this.items.Contains(item))
 					throw new ArgumentException();
 

@@ -236,7 +236,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
         }
 
         /// <summary>
-        /// The DUT pane fills its panel only when the hosting form's caption contains that product
+        /// The DUT pane fills its panel only when the hosting form's caption contains the host's product
         /// name; in any other host it is not docked.
         /// </summary>
         private void ApplicationTestSetupEditor_ParentChanged(object sender, EventArgs e)

@@ -7,13 +7,10 @@ using Agilent.B1500.GuiModels;
 namespace Agilent.B1500.Test.Operation.ApplicationTest
 {
 	/// <summary>
-	/// Summary description for ExtTestParamSetupForm.
+	/// A dialog that holds a single extended-setup pane.
 	/// </summary>
 	public class ExtTestParamSetupForm : AutoForm
 	{
-        /// <summary>
-        /// A dialog that holds a single extended-setup pane.
-        /// </summary>
         private System.ComponentModel.Container components = null;
         private System.Windows.Forms.Button button_Close;
         private Agilent.B1500.Test.Operation.ApplicationTest.ExtTestParamSetupPane extTestParamSetupPane;

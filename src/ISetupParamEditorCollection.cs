@@ -10,8 +10,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
         ISetupParamEditor this[int index] { get;}
         event SetupParamEditorEventHandler ValueChanged;
         /// <summary>
-        /// Returns the index given to the added editor, which matches what IndexOf later returns
-        /// for it.
+        /// Returns the index of the added editor at the time it is added; each later Add moves it
+        /// up by one.
         /// </summary>
         int Add(ISetupParamEditor argEditor);
         int IndexOf(ISetupParamEditor argEditor);

@@ -9,17 +9,14 @@ using Agilent.B1500.GuiModels ;
 namespace Agilent.B1500.Test.Operation.ApplicationTest
 {
 	/// <summary>
-	/// Summary description for TestSetupTitleUI.
+	/// Header bar showing the test name, an editable setup title and a description button; it
+	/// tells the edit menu which state fits the focused part.
 	/// </summary>
 	public class TestSetupTitleUI : UserControl, ITestSetupTitleUI, IItemizing, IMessaging, IEditMenu
 	{
 
 		#region Private Members
 
-		/// <summary>
-		/// Header bar showing the test name, an editable setup title and a description button; it
-		/// tells the edit menu which state fits the focused part.
-		/// </summary>
 		private Container components = null ;
 		private event EditMenuChangeRequestEventHandler editMenuChangeRequest;
         private System.Windows.Forms.Label label_TestName;
